@@ -1,0 +1,76 @@
+using System;
+
+namespace LanneVan
+{
+	public class ZENLETIXCredentials
+	{
+		static string  mstrUsername;
+		static string  mstrPassword;
+		static string  mstrWebSitePath;
+
+		static public string Username
+		{
+			get { return mstrUsername; }
+			set { mstrUsername = value; }
+		}
+
+		static public string Password
+		{
+			get { return mstrPassword; }
+			set { mstrPassword = value; }
+		}
+
+		static public string WebSitePath
+		{
+			get { return mstrWebSitePath; }
+			set { mstrWebSitePath = value; }
+		}
+
+		static public string SetWSURL(string URLin)
+		{
+			string[] URLarray = URLin.Split('/');
+			string URLend = URLarray[3];
+			if (mstrWebSitePath.Length == 0)
+			{
+				ZENLETIXWebServiceURL wsc = new ZENLETIXWebServiceURL();
+				wsc.GetWebServiceURL();
+				mstrWebSitePath = wsc.WebServiceURL;
+			}
+
+			if (Globals.SourceServer != string.Empty)
+			{
+				URLend += "?source=ccss";
+			}
+			return WebSitePath + URLend;
+
+		}
+
+		static public bool IsLocal()
+		{
+			string result = "";
+			bool flag = false;
+			try
+			{
+				result = System.Environment.GetEnvironmentVariable("LOCAL_ONLINE");
+			}
+			catch
+			{
+				result = "ONLINE";
+			}
+			if (result == "LOCAL")
+				flag = true;
+			return flag;
+		}
+
+		static public void SetEnvironment(string LocalOnline)
+		{
+			if (LocalOnline == "ONLINE")
+				System.Environment.SetEnvironmentVariable("LOCAL_ONLINE", "ONLINE");
+			else
+				System.Environment.SetEnvironmentVariable("LOCAL_ONLINE", "LOCAL");
+		}
+
+
+
+	}
+}
