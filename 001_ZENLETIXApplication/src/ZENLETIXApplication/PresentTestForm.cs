@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DotNETAPI.Radioclickr;
-using SelleRia.ZENLETIX.Classes;
 using SelleRia.ZENLETIX.Reports;
 
 using LanneVan;

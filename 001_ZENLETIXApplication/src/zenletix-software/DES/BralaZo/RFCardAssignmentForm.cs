@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using LanneVan;
-using SelleRia.ZENLETIX.Configuration;
 
 namespace SelleRia.ZENLETIX.Forms
 {

@@ -211,8 +211,8 @@ namespace LanneVan
 			{
 				DataRow row = dt.Rows[0];
 				mstrID = Convert.ToInt32(row["Id"]);
-				mstrClassID = Convert.ToInt32(row["ClassId"]);
-				mstrTestDetailID = Convert.ToInt32(row["TestDetailId"]);
+				mstrClassID = Convert.ToInt32(row["Class_ID"]);
+				mstrTestDetailID = Convert.ToInt32(row["Test_Detail_ID"]);
 				mstrDate = Convert.ToDateTime(row["DateX"]);
 				mstrDeleted = Convert.ToBoolean(row["Deleted"]);
 				mstrActive = Convert.ToBoolean(row["Active"]);
