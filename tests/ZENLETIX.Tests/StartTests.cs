@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LanneVan;
+using SelleRia.ZENLETIX;
+using SelleRia.ZENLETIX.Forms;
+using Xunit;
+
+namespace ZENLETIX.Tests
+{
+    /// <summary>Job 1: start, sign in, main window, receiver status, log out.</summary>
+    public class StartTests : IClassFixture<WebServicesFixture>
+    {
+        public StartTests()
+        {
+            MainForm.XMLFilesPath = Path.Combine(Path.GetTempPath(), "zenletix-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            LocalCache.CachePath = MainForm.XMLFilesPath;
+            LocalCache.CacheAvailable = false;
+            typeof(ZENLETIXGlobal).GetField("global", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Activator.CreateInstance(typeof(ZENLETIXGlobal), true));
+        }
+
+        internal static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Runs action and closes each message box it shows, returning their texts.</summary>
+        internal static List<string> CloseMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        texts.Add(Get<string>(f, "msgbox_text"));
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        private static bool LogIn(LogInForm form, string user, string password)
+        {
+            bool loggedIn = false;
+            form.Show();
+            form.LoggedIn += delegate { loggedIn = true; };
+            form.Controls["txtUserName"].Text = user;
+            form.Controls["txtPassword"].Text = password;
+            ((Button)form.Controls["btnLogIn"]).PerformClick();
+            return loggedIn;
+        }
+
+        [Theory]
+        [InlineData("teacher", "TEACHER", 4, 1, 1, 1)]
+        [InlineData("school", "SCHOOLADMIN", 3, 2, 1, -1)]
+        [InlineData("district", "DISTRICTADMIN", 2, 1, 1, -1)]
+        [InlineData("admin", "ADMIN", 1, 1, 1, -1)]
+        public void SigningInSetsTheUserAndTheMainWindowFollowsItsType(string user, string type, int userId, int schoolId, int districtId, int teacherId)
+        {
+            ZENLETIXGlobal global = ZENLETIXGlobal.Instance;
+            Assert.True(LogIn(new LogInForm(), user, user));
+            Assert.Equal(type, global.CurrentUserType);
+            Assert.Equal(new[] { userId, schoolId, districtId, teacherId }, new[] { global.CurrentUserID, global.SchoolID, global.DistrictID, global.TeacherID });
+
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.Equal(type == "TEACHER", Get<ToolStripMenuItem>(main, "mnuTesting").Enabled);
+                Assert.Equal(type == "ADMIN", Get<ToolStripMenuItem>(main, "testQuestionSetupToolStripMenuItem").Enabled);
+                Assert.Equal(type == "ADMIN" || type == "DISTRICTADMIN", Get<ToolStripMenuItem>(main, "mnuRegisterClickerDevices").Enabled);
+                string name = Get<ToolStripStatusLabel>(main, "tssTeacher").Text;
+                if (type == "TEACHER")
+                {
+                    Assert.Equal("Tina Turner", name);
+                    Assert.Equal(global.School.Name, Get<ToolStripStatusLabel>(main, "tssSchool").Text);
+                    Assert.Equal("Off-Line", Get<ToolStripStatusLabel>(main, "tssDeviceStatus").Text);
+                }
+                else
+                {
+                    Assert.Equal(global.LoginUser.FirstName + " " + global.LoginUser.LastName, name);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnEmptyUserNameOrAWrongPasswordIsRefused()
+        {
+            LogInForm form = new LogInForm();
+            bool loggedIn = true;
+            List<string> texts = CloseMessageBoxes(delegate
+            {
+                loggedIn = LogIn(form, "", "teacher") || LogIn(form, "teacher", "wrong");
+            });
+            Assert.False(loggedIn);
+            Assert.Equal(new[] { "Please enter your user name and password.", "The user name or password is not valid." }, texts);
+            Assert.True(form.Visible);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void WithNoLicenceTheReceiverIsOffLineAndClicksReachTheFormsHandler()
+        {
+            Assert.Equal(0, ResponseCardReceiver.Instance.ReceiverCount);
+            Assert.Equal("Off-Line", ZENLETIXGlobal.Instance.ReceiverStatus);
+            string click = null;
+            ResponseCardReceiver.Instance.Response = delegate (string receiver, string device, string answer) { click = device + ":" + answer; };
+            ResponseCardReceiver.Instance.Response("R1", "1A2B3C", "2");
+            Assert.Equal("1A2B3C:2", click);
+            ResponseCardReceiver.Instance.Response = null;
+        }
+
+        [Fact]
+        public void LogOutHidesTheMainWindowClearsTheUserAndShowsTheLogInForm()
+        {
+            ZENLETIXGlobal global = ZENLETIXGlobal.Instance;
+            typeof(ZENLETIXGlobal).GetMethod("ShowLoginForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(global, null);
+            LogInForm logIn = Get<LogInForm>(global, "logInForm");
+            Assert.True(LogIn(logIn, "teacher", "teacher"));
+            MainForm main = Get<MainForm>(global, "mainForm");
+            Assert.True(main.Visible);
+            Assert.False(logIn.Visible);
+
+            global.LogOut();
+            Assert.False(main.Visible);
+            Assert.Null(global.CurrentUserType);
+            Assert.Equal(-1, global.CurrentUserID);
+            Assert.True(logIn.Visible);
+            main.Dispose();
+            logIn.Dispose();
+        }
+    }
+}
