@@ -232,6 +232,7 @@ namespace LanneVan
         private void SetLocalVariables(DataSet ds)
         {
             DataTable dt = ds.Tables["Class"];
+            mstrRecordCount = 0;
             if (dt.Rows.Count > 0)
             {
                 DataRow dr = dt.Rows[0];

@@ -207,6 +207,7 @@ namespace LanneVan
 		private void SetLocalVariables(DataSet ds)
 		{
 			DataTable dt = ds.Tables["Test"];
+			mstrRecordCount = 0;
 			if (dt.Rows.Count > 0)
 			{
 				DataRow row = dt.Rows[0];
