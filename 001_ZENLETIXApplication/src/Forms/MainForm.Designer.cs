@@ -299,7 +299,6 @@ namespace SelleRia.ZENLETIX.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(542, 363);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menu);
