@@ -9,10 +9,16 @@ need=()
 command -v mono >/dev/null 2>&1 || need+=(mono-complete)
 command -v xvfb-run >/dev/null 2>&1 || need+=(xvfb)
 command -v xauth >/dev/null 2>&1 || need+=(xauth)
+command -v cupsd >/dev/null 2>&1 || need+=(cups)
+[ -e /usr/lib/cups/backend/cups-pdf ] || need+=(printer-driver-cups-pdf)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
 fi
+# The printer: CUPS with cups-pdf's queue "PDF" as the default; a printed page becomes a PDF file in ~/PDF.
+lpstat -r | grep -q "is running" || cupsd
+lpstat -v PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
+lpstat -d | grep -q PDF || lpadmin -d PDF
 
 dotnet build ZENLETIX.slnx -c Release -nologo -v q
 
@@ -21,7 +27,7 @@ case "${1:-test}" in
     runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
     dlls=(tests/*/bin/Release/net48/*.Tests.dll)
     status=0
-    xvfb-run -a mono "$runner" "${dlls[@]}" -parallel none -noshadow -xml TestResults.xml || status=$?
+    timeout 1800 xvfb-run -a mono "$runner" "${dlls[@]}" -parallel none -noshadow -xml TestResults.xml || status=$?
     python3 - <<'PY'
 import xml.etree.ElementTree as ET
 r = ET.parse("TestResults.xml").getroot()

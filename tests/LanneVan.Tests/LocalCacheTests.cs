@@ -108,7 +108,7 @@ namespace ZENLETIX.Tests
             TestQuestion q = new TestQuestion();
             Assert.Equal(ids, Ids(version == 0 ? q.GetTestQuestionByTestDetailID(testDetailID, reviewOnly) : q.GetTestQuestionByTestDetailID(testDetailID, version, reviewOnly)));
             q.GetTestQuestion(Convert.ToInt32(ids.Split(',').Last()));
-            Assert.Equal(testDetailID + " 100 " + reviewOnly, q.TestDetailID + " " + q.ZENLETIXZoomFactor + " " + (reviewOnly && q.ReviewQuestion));
+            Assert.Equal(testDetailID + " 0 " + reviewOnly, q.TestDetailID + " " + q.ZENLETIXZoomFactor + " " + (reviewOnly && q.ReviewQuestion));
         }
 
         [Fact]

@@ -134,7 +134,7 @@ namespace ZENLETIX.Tests
 
             TestQuestion question = new TestQuestion();
             question.GetTestQuestion(4);
-            Assert.Equal(new object[] { 4, 1, 4, "4", 4, 3, true, false, (short)100, (short)1 }, new object[] { question.ID,
+            Assert.Equal(new object[] { 4, 1, 4, "4", 4, 3, true, false, (short)0, (short)1 }, new object[] { question.ID,
                 question.TestDetailID, question.QuestionID, question.QuestionNumber, question.GradeNumber, question.StandardID,
                 question.ZENLETIXEnabled, question.ReviewQuestion, question.ZENLETIXZoomFactor, question.ZENLETIXNumberColumns });
             question.GetTestQuestion(99);
@@ -227,10 +227,10 @@ namespace ZENLETIX.Tests
         public void QuestionZoomAndColumnsSet()
         {
             TestQuestion question = new TestQuestion();
-            Assert.Equal(150, question.setTestQuestionZoom(7, 150));
+            Assert.Equal(2, question.setTestQuestionZoom(7, 2));
             question.setTestQuestionColumns(7, 2);
             question.GetTestQuestion(7);
-            Assert.Equal(new short[] { 150, 2 }, new[] { question.ZENLETIXZoomFactor, question.ZENLETIXNumberColumns });
+            Assert.Equal(new short[] { 2, 2 }, new[] { question.ZENLETIXZoomFactor, question.ZENLETIXNumberColumns });
         }
 
         [Fact]

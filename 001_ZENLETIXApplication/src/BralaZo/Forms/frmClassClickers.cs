@@ -188,7 +188,7 @@ namespace SelleRia.ZENLETIX.Forms
                 dtClass.Rows.Add(drEach);
 
                 thisClass = new Class();
-                DataTable thistable = thisClass.GetClassBySchoolID(Convert.ToInt32(comboSchool.SelectedValue));
+                DataTable thistable = thisClass.GetClassBySchoolID(comboSchool.Visible ? Convert.ToInt32(comboSchool.SelectedValue) : thisSchoolID);
                 foreach (DataRow dr in thistable.Rows)
                 {
                     DataRow thisEach = dtClass.NewRow();
@@ -244,10 +244,10 @@ namespace SelleRia.ZENLETIX.Forms
             dsClickers.Tables.Add(dt);
             StudentRIDevice thisRes = new StudentRIDevice();
             BindingSource bsCliskers = new BindingSource();
-            dgvClassClickers.DataSource = bsCliskers;
             bsCliskers.DataSource = dsClickers;
             bsCliskers.DataMember = "StudentClickerList";
             bsCliskers.Sort = "Name";
+            dgvClassClickers.DataSource = bsCliskers;
             dgvClassClickers.Columns["ID"].Visible = false;
             dgvClassClickers.Columns["Name"].HeaderText = "Name";
             dgvClassClickers.Columns["Name"].Width = 300;
@@ -352,6 +352,7 @@ namespace SelleRia.ZENLETIX.Forms
 
         private void SelectNextRow(short startRow)
         {
+            dgvClassClickers.ClearSelection();
             for (short row = startRow; row < dgvClassClickers.Rows.Count; row++)
             {
                 if (Convert.ToString(dgvClassClickers[3, row].Value) == "")
@@ -435,6 +436,7 @@ namespace SelleRia.ZENLETIX.Forms
             if (isDistrictBinding) return;
             ClassClickerAssignmentForm.thisDistrictID = Convert.ToInt32(comboDistrict.SelectedValue);
             BindSchool();
+            BindClass();
         }
 
         private void comboSchool_SelectedIndexChanged(object sender, EventArgs e)
