@@ -158,6 +158,7 @@ namespace SelleRia.ZENLETIX.Forms
 			this.btnResults.TabIndex = 11;
 			this.btnResults.Text = "Results";
 			this.btnResults.UseVisualStyleBackColor = true;
+			this.btnResults.Visible = false;
 			this.btnResults.VisibleChanged += new System.EventHandler(this.btnResults_VisibleChanged);
 			this.btnResults.Click += new System.EventHandler(this.btnResults_Click_1);
 			// 

@@ -103,8 +103,6 @@ namespace SelleRia.ZENLETIX.Forms
 			GetParticipantsFromXML();
 			DataTable participantsTable = MainForm.ParticipantsDS.Tables[0];
 
-			ResetQuestionWindow();
-
 			TestDetail td = new TestDetail();
 			td.GetTestDetail(MainForm.TestDetailID);
 			Test test = new Test();
@@ -216,6 +214,8 @@ namespace SelleRia.ZENLETIX.Forms
 				}
 				first = false;
 			}
+
+			ResetQuestionWindow();
 
 			QuestionToShow = 1;
 
@@ -534,7 +534,7 @@ namespace SelleRia.ZENLETIX.Forms
 						MasterTestDT.Rows[i]["AnswerID"] = answerID;
 						MasterTestDT.Rows[i]["ActualAnswer"] = actualAnswer;
 						MasterTestDT.Rows[i]["WasAnswered"] = true;
-						if (actualAnswer == correctResponse) MasterTestDT.Rows[i]["IsCorrect"] = true;
+						MasterTestDT.Rows[i]["IsCorrect"] = (actualAnswer == correctResponse);
 						MasterTestDT.Rows[i].AcceptChanges();
 						MasterTestDT.AcceptChanges();
 						break;
@@ -745,10 +745,10 @@ namespace SelleRia.ZENLETIX.Forms
 			DataSet newMDS = new DataSet();
 			newMDS.Tables.Add(newDT);
 
-			dgvMonitor.DataSource = bs;
 			bs.DataSource = newMDS;
 			bs.DataMember = "NewMonitorTable";
 			bs.Sort = "Number1";
+			dgvMonitor.DataSource = bs;
 			dgvMonitor.Columns["Number1"].HeaderText = "";
 			dgvMonitor.Columns["Number1"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
@@ -994,7 +994,7 @@ namespace SelleRia.ZENLETIX.Forms
 					SetZoom();
 				}
 			}
-			if (QuestionToShow == (totalQuestions + 1)) { btnFinished.Visible = true; btnCancel.Text = "Exit"; btnNextQuestion.Visible = false; }
+			if (QuestionToShow == (totalQuestions + 1) && !isTestFinished) { btnFinished.Visible = true; btnCancel.Text = "Exit"; btnNextQuestion.Visible = false; }
 			SetQuestionsLit();
 			SetResponsesLit();
 			SecondCounter = 0;

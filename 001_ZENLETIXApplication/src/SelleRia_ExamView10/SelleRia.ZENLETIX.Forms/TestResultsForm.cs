@@ -118,10 +118,9 @@ namespace SelleRia.ZENLETIX.Forms
 
             DGV_DS.Tables.Add(DGV_DT);
 
-            dgvTestResults.DataSource = DataBindingSource;
-
             DataBindingSource.DataSource = DGV_DS;
             DataBindingSource.DataMember = "TestResults";
+            dgvTestResults.DataSource = DataBindingSource;
 
             DataGridViewButtonColumn SelectButton = new DataGridViewButtonColumn();
             SelectButton.HeaderText = "";

@@ -16,6 +16,8 @@ namespace SelleRia.ZENLETIX.Forms
 			button.Click += this.btnExit_Click;
 			button.Left = 310;
 			button.Top = 425;
+			button.Dock = DockStyle.Bottom;
+			this.Controls.Add(button);
 		}
 
 		private void FrmBarChart_Paint(object sender, PaintEventArgs e)

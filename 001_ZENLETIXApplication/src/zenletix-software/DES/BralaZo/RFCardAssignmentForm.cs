@@ -233,10 +233,10 @@ namespace SelleRia.ZENLETIX.Forms
             
             dotNetObjects.Tables.Add(dt);
 
-            dgvClickerAssignments.DataSource = bsClickers;
             bsClickers.DataSource = dotNetObjects;
             bsClickers.DataMember = "StudentClickers";
             bsClickers.Sort = "LastName";
+            dgvClickerAssignments.DataSource = bsClickers;
 
             // Set default column widths
             dgvClickerAssignments.Columns["ID"].Visible = false;
