@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -17,6 +16,7 @@ using SelleRia.ZENLETIX;
 using SelleRia.ZENLETIX.Forms;
 using SelleRia.ZENLETIX.Reports;
 using Xunit;
+using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
@@ -28,26 +28,16 @@ namespace ZENLETIX.Tests
         readonly MainForm main;
         readonly List<string> pages = new List<string>();
         readonly List<string> boxes = new List<string>();   // message boxes that no step expects: closed, and the test fails
-        readonly System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 1000 };
-        bool expectBox;
+        readonly System.Windows.Forms.Timer guard;
 
         public AdministerTestTests(WebServicesFixture ws)
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
-            ZENLETIXGlobal g = (ZENLETIXGlobal)FormatterServices.GetUninitializedObject(typeof(ZENLETIXGlobal));
+            ZENLETIXGlobal g = Global();
             g.CurrentUserID = 4; g.CurrentUserType = "TEACHER"; g.TeacherID = 1; g.SchoolID = 1; g.DistrictID = 1;
-            typeof(ZENLETIXGlobal).GetField("global", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, g);
             MainForm.XMLFilesPath = LocalCache.CachePath = Path.Combine(Path.GetTempPath(), "zx" + Guid.NewGuid().ToString("N")) + "/";
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !expectBox).ToList())
-                {
-                    boxes.Add(BoxText(box));
-                    box.Close();
-                }
-            };
-            guard.Start();
+            guard = CloseMessageBoxes(boxes);
             main = new MainForm();
             main.Show();
         }
@@ -196,8 +186,6 @@ namespace ZENLETIX.Tests
 
         static void Click(Control form, string button) { Find<Button>(form, button).PerformClick(); }
 
-        static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true).Single(); }
-
         static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().Last(); }
 
         static void Until(Func<bool> done)
@@ -232,16 +220,14 @@ namespace ZENLETIX.Tests
             if (error != null) throw error;
         }
 
+        // Runs show with the guard off: the text of the one message box it shows (closed).
         string Message(Action show)
         {
-            string text = null;
-            expectBox = true;
-            While(show, () => text = BoxText(Application.OpenForms.Cast<Form>().Last()));
-            expectBox = false;
-            return text;
+            guard.Stop();
+            List<string> texts = Messages(show);
+            guard.Start();
+            return texts.Single();
         }
-
-        static string BoxText(Form box) { return (string)box.GetType().GetField("msgbox_text", Private).GetValue(box); }
 
         // A pass-through in front of the web services that keeps every request and answer it carries.
         static HttpListener Relay(string site, List<string> bodies)
@@ -257,7 +243,7 @@ namespace ZENLETIX.Tests
             serve = ar =>
             {
                 HttpListenerContext c;
-                try { c = listener.EndGetContext(ar); listener.BeginGetContext(serve, null); } catch (Exception) { return; }
+                try { c = listener.EndGetContext(ar); } catch (Exception) { return; }
                 string body = new StreamReader(c.Request.InputStream).ReadToEnd(), answer;
                 WebClient client = new WebClient { Encoding = Encoding.UTF8 };
                 client.Headers["Content-Type"] = c.Request.ContentType;
@@ -268,8 +254,10 @@ namespace ZENLETIX.Tests
                 byte[] bytes = Encoding.UTF8.GetBytes(answer);
                 c.Response.ContentType = "text/xml; charset=utf-8";
                 c.Response.ContentLength64 = bytes.Length;
+                c.Response.KeepAlive = false;
                 c.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 c.Response.Close();
+                listener.BeginGetContext(serve, null);   // one request at a time
             };
             listener.BeginGetContext(serve, null);
             ZENLETIXCredentials.WebSitePath = url;

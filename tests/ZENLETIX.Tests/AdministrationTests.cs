@@ -7,40 +7,16 @@ using LanneVan;
 using SelleRia.ZENLETIX;
 using SelleRia.ZENLETIX.Forms;
 using Xunit;
+using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
     /// <summary>Administration menu: class clicker assignments, clicker registration, test question setup.</summary>
     public class AdministrationTests : IClassFixture<WebServicesFixture>
     {
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         private static void Click(string deviceId)
         {
             ResponseCardReceiver.Instance.Response("R1", deviceId, "1");
-        }
-
-        /// <summary>Runs the action, closing each message box it shows; answers the boxes' texts.</summary>
-        private static List<string> Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return texts;
         }
 
         private static Form MdiParent()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,7 @@ using RC_API_dotNet;
 using SelleRia.ZENLETIX;
 using SelleRia.ZENLETIX.Forms;
 using Xunit;
+using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
@@ -32,9 +34,7 @@ namespace ZENLETIX.Tests
         // the main window as the log-in opens it for the teacher (without the splash screen)
         protected static MainForm SignIn()
         {
-            FieldInfo global = typeof(ZENLETIXGlobal).GetField("global", BindingFlags.Static | BindingFlags.NonPublic);
-            if (global.GetValue(null) == null) global.SetValue(null, Activator.CreateInstance(typeof(ZENLETIXGlobal), true));
-            ZENLETIXGlobal g = ZENLETIXGlobal.Instance;
+            ZENLETIXGlobal g = Global();
             g.CurrentUserType = "TEACHER";
             g.CurrentUserID = 4;
             g.SchoolID = 1;
@@ -48,7 +48,7 @@ namespace ZENLETIX.Tests
 
         protected static void Click(MainForm main, string menuItem)
         {
-            ((ToolStripMenuItem)typeof(MainForm).GetField(menuItem, Private).GetValue(main)).PerformClick();
+            Get<ToolStripMenuItem>(main, menuItem).PerformClick();
         }
     }
 
@@ -106,22 +106,11 @@ namespace ZENLETIX.Tests
         public void A_cache_written_days_ago_is_offered_for_reload_at_sign_in(int daysAgo, DialogResult answer, int daysAfter, string prompt)
         {
             WriteCacheDated(daysAgo);
-            string shown = null;
-            Timer closer = new Timer { Interval = 100 };
-            closer.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown = (string)box.GetType().GetField("msgbox_text", Private).GetValue(box);
-                    box.DialogResult = answer;
-                }
-            };
-            closer.Start();
-            MainForm main = SignIn();
-            closer.Stop();
+            MainForm main = null;
+            List<string> shown = Messages(() => main = SignIn(), answer);
             main.Close();
 
-            Assert.Equal(prompt, shown);
+            Assert.Equal(new[] { prompt }, shown);
             Assert.Equal(daysAfter, LocalCache.CacheDays);
             Assert.True(LocalCache.CacheAvailable);
             Assert.Equal(answer == DialogResult.Yes, LocalCache.ClassTable != null);
@@ -146,9 +135,9 @@ namespace ZENLETIX.Tests
                 Click(main, "mnuAdministrationClassClickers");
                 Form clickers = main.MdiChildren.Single();
                 Assert.False(LocalCache.CacheAvailable);
-                Assert.Equal(3, ((ComboBox)clickers.Controls.Find("comboClass", true).Single()).Items.Count);
+                Assert.Equal(3, Find<ComboBox>(clickers, "comboClass").Items.Count);
 
-                ((Button)clickers.Controls.Find("btnExit", true).Single()).PerformClick();
+                Find<Button>(clickers, "btnExit").PerformClick();
                 Assert.True(LocalCache.CacheAvailable);
                 main.Close();
             }

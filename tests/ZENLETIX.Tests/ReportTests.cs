@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SelleRia.ZENLETIX.Forms;
 using Xunit;
+using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
@@ -15,7 +15,7 @@ namespace ZENLETIX.Tests
         // The rows a report form shows in its grid, each cell as text (runs of spaces made one).
         private static string[][] Rows(Form form, string grid)
         {
-            DataTable t = (DataTable)((DataGridView)form.Controls.Find(grid, false)[0]).DataSource;
+            DataTable t = (DataTable)Find<DataGridView>(form, grid).DataSource;
             return t.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => Regex.Replace(Convert.ToString(v), " +", " ")).ToArray()).ToArray();
         }
 
@@ -80,21 +80,8 @@ namespace ZENLETIX.Tests
         public void TestReportWithNoScoredTestSaysThereIsNothingToPrint()
         {
             MainForm.XMLFilesPath = NewFolder();
-            string said = null;
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                timer.Stop();
-                said = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                box.Close();
-            };
-            timer.Start();
             TestReportForm form = new TestReportForm();
-            form.PrintTest();
-            Assert.Equal("There is no scored test to print.", said);
+            Assert.Equal(new[] { "There is no scored test to print." }, Messages(form.PrintTest));
             Assert.True(form.IsDisposed);
         }
     }

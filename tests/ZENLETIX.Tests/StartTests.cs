@@ -7,6 +7,7 @@ using LanneVan;
 using SelleRia.ZENLETIX;
 using SelleRia.ZENLETIX.Forms;
 using Xunit;
+using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
@@ -18,35 +19,7 @@ namespace ZENLETIX.Tests
             MainForm.XMLFilesPath = Path.Combine(Path.GetTempPath(), "zenletix-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             LocalCache.CachePath = MainForm.XMLFilesPath;
             LocalCache.CacheAvailable = false;
-            typeof(ZENLETIXGlobal).GetField("global", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Activator.CreateInstance(typeof(ZENLETIXGlobal), true));
-        }
-
-        internal static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        /// <summary>Runs action and closes each message box it shows, returning their texts.</summary>
-        internal static List<string> CloseMessageBoxes(Action action)
-        {
-            List<string> texts = new List<string>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        texts.Add(Get<string>(f, "msgbox_text"));
-                        f.Close();
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Stop(); timer.Dispose(); }
-            return texts;
+            Global();
         }
 
         private static bool LogIn(LogInForm form, string user, string password)
@@ -54,9 +27,9 @@ namespace ZENLETIX.Tests
             bool loggedIn = false;
             form.Show();
             form.LoggedIn += delegate { loggedIn = true; };
-            form.Controls["txtUserName"].Text = user;
-            form.Controls["txtPassword"].Text = password;
-            ((Button)form.Controls["btnLogIn"]).PerformClick();
+            Find<TextBox>(form, "txtUserName").Text = user;
+            Find<TextBox>(form, "txtPassword").Text = password;
+            Find<Button>(form, "btnLogIn").PerformClick();
             return loggedIn;
         }
 
@@ -68,7 +41,9 @@ namespace ZENLETIX.Tests
         public void SigningInSetsTheUserAndTheMainWindowFollowsItsType(string user, string type, int userId, int schoolId, int districtId, int teacherId)
         {
             ZENLETIXGlobal global = ZENLETIXGlobal.Instance;
+            LocalCache.CacheAvailable = true;   // an earlier teacher's cache is not read for the next user
             Assert.True(LogIn(new LogInForm(), user, user));
+            Assert.False(LocalCache.CacheAvailable);
             Assert.Equal(type, global.CurrentUserType);
             Assert.Equal(new[] { userId, schoolId, districtId, teacherId }, new[] { global.CurrentUserID, global.SchoolID, global.DistrictID, global.TeacherID });
 
@@ -98,7 +73,7 @@ namespace ZENLETIX.Tests
         {
             LogInForm form = new LogInForm();
             bool loggedIn = true;
-            List<string> texts = CloseMessageBoxes(delegate
+            List<string> texts = Messages(delegate
             {
                 loggedIn = LogIn(form, "", "teacher") || LogIn(form, "teacher", "wrong");
             });

@@ -104,6 +104,7 @@ namespace SelleRia.ZENLETIX.Forms
             global.District = null;
             global.Teacher = null;
             global.TeacherID = -1;
+            LocalCache.CacheAvailable = false;
             if (user.UserType == "TEACHER")
             {
                 global.TeacherID = global.Teacher.ID;

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SelleRia.ZENLETIX;
+
+namespace ZENLETIX.Tests
+{
+    /// <summary>What the form tests share: private fields, controls by name, Mono's message boxes, ZENLETIXGlobal without Init.</summary>
+    internal static class FormsHelper
+    {
+        internal static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>A new ZENLETIXGlobal.Instance, made without Init (no splash screen, settings or receiver check).</summary>
+        internal static ZENLETIXGlobal Global()
+        {
+            typeof(ZENLETIXGlobal).GetField("global", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Activator.CreateInstance(typeof(ZENLETIXGlobal), true));
+            return ZENLETIXGlobal.Instance;
+        }
+
+        /// <summary>Until disposed, answers each message box Mono shows (Cancel: closes it) and keeps its text in texts.</summary>
+        internal static Timer CloseMessageBoxes(List<string> texts, DialogResult answer = DialogResult.Cancel)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add(Get<string>(box, "msgbox_text"));
+                    box.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Runs action, answering each message box it shows; returns their texts.</summary>
+        internal static List<string> Messages(Action action, DialogResult answer = DialogResult.Cancel)
+        {
+            List<string> texts = new List<string>();
+            using (CloseMessageBoxes(texts, answer)) action();
+            return texts;
+        }
+    }
+}
