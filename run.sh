@@ -4,6 +4,7 @@
 #   bash run.sh start   installs, builds, starts the web-services stand-in and the program
 set -euo pipefail
 cd "$(dirname "$0")"
+export PATH="$PATH:/usr/sbin:/sbin"
 
 need=()
 command -v mono >/dev/null 2>&1 || need+=(mono-complete)
