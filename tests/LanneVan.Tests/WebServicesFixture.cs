@@ -19,10 +19,7 @@ namespace ZENLETIX.Tests
 
         public WebServicesFixture()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            this.Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            this.Port = FreePort();
 
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZENLETIXWebServices.exe");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" " + this.Port);
@@ -34,6 +31,15 @@ namespace ZENLETIX.Tests
             ZENLETIXCredentials.WebSitePath = "http://localhost:" + this.Port + "/";
             LocalCache.CacheAvailable = false;
             SignIn("teacher", "teacher");
+        }
+
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public static void SignIn(string user, string password)

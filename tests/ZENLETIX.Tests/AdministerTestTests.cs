@@ -232,10 +232,7 @@ namespace ZENLETIX.Tests
         // A pass-through in front of the web services that keeps every request and answer it carries.
         static HttpListener Relay(string site, List<string> bodies)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            string url = "http://localhost:" + WebServicesFixture.FreePort() + "/";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(url);
             listener.Start();
