@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using LanneVan;
 using SelleRia.ZENLETIX;
@@ -96,7 +98,7 @@ namespace ZENLETIX.Tests
         }
 
         [Fact]
-        public void LogOutHidesTheMainWindowClearsTheUserAndShowsTheLogInForm()
+        public void LogOutHidesTheMainWindowClearsTheUserAndShowsTheLogInForm_ExitAfterTheNextSignInClosesAll()
         {
             ZENLETIXGlobal global = ZENLETIXGlobal.Instance;
             typeof(ZENLETIXGlobal).GetMethod("ShowLoginForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(global, null);
@@ -111,8 +113,21 @@ namespace ZENLETIX.Tests
             Assert.Null(global.CurrentUserType);
             Assert.Equal(-1, global.CurrentUserID);
             Assert.True(logIn.Visible);
-            main.Dispose();
-            logIn.Dispose();
+
+            // Exit from the next user's main window: the logged-out one closes too and touches nothing.
+            Assert.True(LogIn(logIn, "admin", "admin"));
+            MainForm next = Get<MainForm>(global, "mainForm");
+            Assert.NotSame(main, next);
+            Exception thrown = null;
+            ThreadExceptionEventHandler unhandled = delegate (object sender, ThreadExceptionEventArgs e) { thrown = e.Exception; };
+            Application.ThreadException += unhandled;
+            Get<ToolStripMenuItem>(next, "mnuExit").PerformClick();
+            Application.DoEvents();   // takes the quit message Application.Exit posts; no message loop runs here
+            Application.ThreadException -= unhandled;
+            Assert.Null(thrown);
+            Assert.Null(Get<MainForm>(global, "mainForm"));
+            Assert.True(main.IsDisposed && next.IsDisposed);
+            Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => f is MainForm || f is LogInForm));
         }
     }
 }

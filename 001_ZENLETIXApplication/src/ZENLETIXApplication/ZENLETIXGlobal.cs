@@ -226,6 +226,7 @@ namespace SelleRia.ZENLETIX
 			bool flag = this.mainForm != null && this.mainForm.Visible;
 			if (flag)
 			{
+				this.mainForm.FormClosing -= this.mainForm_FormClosing;
 				this.mainForm.Hide();
 			}
 			this.CurrentUserType = null;
