@@ -71,11 +71,49 @@ namespace ZENLETIX.Tests
                 Find<ComboBox>(form, "comboClass").SelectedValue = "1";
                 int row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["ID"].Value) == "5").Index;
                 Assert.Equal("11", Convert.ToString(grid["ClickerNumber", row].Value));
-                typeof(ClassClickerAssignmentForm).GetMethod("dgvClassClickers_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["btnClearStudentClicker"].Index, row) });
-                Find<Button>(form, "btnSave").PerformClick();
+                ClickClear(form, grid, row);
+                Assert.Null(Unhandled(delegate
+                {
+                    Find<Button>(form, "btnSave").PerformClick();
+                    grid.Refresh();
+                }));
                 Assert.Equal(0, ClickerOf(5));
                 Assert.Equal(1, ClickerOf(1));
+                Assert.False(form.IsDisposed);
+                Find<ComboBox>(form, "comboClass").SelectedValue = "1";
+                Assert.Equal(Columns(OpenClass1(main)), Columns(form));
+            }
+        }
+
+        // As a click in a Clear cell: the grid makes it the current cell, then the form's CellClick runs.
+        private static void ClickClear(ClassClickerAssignmentForm form, DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid["btnClearStudentClicker", row];
+            typeof(ClassClickerAssignmentForm).GetMethod("dgvClassClickers_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row) });
+        }
+
+        private static string Columns(Form form)
+        {
+            return string.Join(";", Find<DataGridView>(form, "dgvClassClickers").Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+        }
+
+        [Fact]
+        public void ClassClickers_AfterPleaseSelectAndCancelTheNextClassHasOneClearColumn()
+        {
+            using (Form main = MdiParent())
+            {
+                ClassClickerAssignmentForm form = OpenClass1(main);
+                string class1 = Columns(form);
+                Assert.Equal(1, class1.Split(';').Count(c => c == "btnClearStudentClicker"));
+                Find<Button>(form, "btnCancelChanges").PerformClick();
+                // "Please Select" picked again: Mono's list raises SelectedIndexChanged for the item it shows
+                Assert.Equal("0", Find<ComboBox>(form, "comboClass").SelectedValue);
+                typeof(ClassClickerAssignmentForm).GetMethod("comboClass_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.False(Find<ComboBox>(form, "comboClass").Enabled);
+                Find<Button>(form, "btnCancelChanges").PerformClick();
+                Find<ComboBox>(form, "comboClass").SelectedValue = "1";
+                Assert.Equal(class1, Columns(form));
             }
         }
 

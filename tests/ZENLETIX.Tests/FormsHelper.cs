@@ -7,7 +7,7 @@ using SelleRia.ZENLETIX;
 
 namespace ZENLETIX.Tests
 {
-    /// <summary>What the form tests share: private fields, controls by name, Mono's message boxes, ZENLETIXGlobal without Init.</summary>
+    /// <summary>What the form tests share: private fields, controls by name, Mono's message boxes, unhandled exceptions, ZENLETIXGlobal without Init.</summary>
     internal static class FormsHelper
     {
         internal static T Get<T>(object o, string name)
@@ -42,6 +42,24 @@ namespace ZENLETIX.Tests
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>Runs action and the messages it leaves; returns what a form's message handling let through (on Windows, the unhandled-exception dialog).</summary>
+        internal static Exception Unhandled(Action action)
+        {
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler handler = delegate (object sender, System.Threading.ThreadExceptionEventArgs e) { thrown = thrown ?? e.Exception; };
+            Application.ThreadException += handler;
+            try
+            {
+                action();
+                Application.DoEvents();   // also takes a quit message Application.Exit posts; no message loop runs here
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
+            return thrown;
         }
 
         /// <summary>Runs action, answering each message box it shows; returns their texts.</summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LanneVan;
 using SelleRia.ZENLETIX;
@@ -118,13 +117,7 @@ namespace ZENLETIX.Tests
             Assert.True(LogIn(logIn, "admin", "admin"));
             MainForm next = Get<MainForm>(global, "mainForm");
             Assert.NotSame(main, next);
-            Exception thrown = null;
-            ThreadExceptionEventHandler unhandled = delegate (object sender, ThreadExceptionEventArgs e) { thrown = e.Exception; };
-            Application.ThreadException += unhandled;
-            Get<ToolStripMenuItem>(next, "mnuExit").PerformClick();
-            Application.DoEvents();   // takes the quit message Application.Exit posts; no message loop runs here
-            Application.ThreadException -= unhandled;
-            Assert.Null(thrown);
+            Assert.Null(Unhandled(Get<ToolStripMenuItem>(next, "mnuExit").PerformClick));
             Assert.Null(Get<MainForm>(global, "mainForm"));
             Assert.True(main.IsDisposed && next.IsDisposed);
             Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => f is MainForm || f is LogInForm));

@@ -378,12 +378,11 @@ namespace SelleRia.ZENLETIX.Forms
 
         private void ClearDataGridView()
         {
-            while (dgvClassClickers.Rows.Count > 0)
+            // a Clear click scrolls Mono's grid right; it keeps that scroll past removed columns unless the current cell moves back
+            if (dgvClassClickers.Rows.Count > 0) dgvClassClickers.CurrentCell = dgvClassClickers[1, 0];
+            while (dgvClassClickers.Columns.Count > 0)
             {
-                while (dgvClassClickers.Columns.Count > 0)
-                {
-                    dgvClassClickers.Columns.RemoveAt(0);
-                }
+                dgvClassClickers.Columns.RemoveAt(0);
             }
         }
 
