@@ -160,6 +160,13 @@ namespace ZENLETIX.Tests
             return form;
         }
 
+        private static void MouseDown(Control control, System.Drawing.Rectangle at)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         private static RIDevice Device(string deviceId)
         {
             RIDevice device = new RIDevice();
@@ -192,6 +199,21 @@ namespace ZENLETIX.Tests
                 Find<Button>(form, "btnDelete").PerformClick();
                 Assert.Equal(0, Device("AB0001").RecordCount);
                 Assert.Equal("AB0002", Convert.ToString(grid["DeviceID", 0].Value));
+
+                // Delete while a Number cell is being edited empty: the grid goes on taking clicks and devices
+                Click("AB0003");
+                grid.CurrentCell = grid["Number", 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "";
+                Assert.Null(Unhandled(delegate
+                {
+                    Find<Button>(form, "btnDelete").PerformClick();
+                    MouseDown(grid, grid.GetCellDisplayRectangle(grid.Columns["Number"].Index, 0, false));
+                    Click("AB0004");
+                    grid.Refresh();
+                }));
+                Assert.Equal(0, Device("AB0003").RecordCount);
+                Assert.Equal(new[] { "AB0002", "AB0004" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["DeviceID"].Value)));
 
                 Find<Button>(form, "btnExit").PerformClick();
                 Assert.True(complete);

@@ -122,6 +122,8 @@ namespace SelleRia.ZENLETIX.Forms
         {
             if (dgvDevices.CurrentRow == null) return;
             DataRow row = ((DataRowView)dgvDevices.CurrentRow.DataBoundItem).Row;
+            dgvDevices.CancelEdit();
+            dgvDevices.CurrentCell = null;
             new RIDevice().DeleteRIDevice(Convert.ToInt32(row["ID"]));
             dtDevices.Rows.Remove(row);
         }
