@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -23,7 +22,6 @@ namespace ZENLETIX.Tests
     public class AdministerTestTests : IClassFixture<WebServicesFixture>, IDisposable
     {
         const string Ava = "1A2B3C", Ben = "1A2B3D", Cara = "1A2B3E", Dev = "1A2B3F";   // class 1's clickers (students 1-4)
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly MainForm main;
         readonly List<string> pages = new List<string>();
         readonly List<string> boxes = new List<string>();   // message boxes that no step expects: closed, and the test fails
@@ -94,7 +92,7 @@ namespace ZENLETIX.Tests
             {
                 DataGridView grid = Find<DataGridView>(Open<TestResultsForm>(), "dgvTestResults");
                 results = Rows(grid);
-                typeof(DataGridView).GetMethod("OnCellClick", Private).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["btnSelect"].Index, 0) });
+                Call(grid, "OnCellClick", new DataGridViewCellEventArgs(grid.Columns["btnSelect"].Index, 0));
                 scored = Rows(Find<DataGridView>(Open<ScoredTestForm>(), "dgvScoredTest"));
             });
             Assert.StartsWith("Ava Adams,1A2B3C,3 of 4,75.0,0,", results[0]);
@@ -136,7 +134,7 @@ namespace ZENLETIX.Tests
         // Testing > Administer Test; test 1 or 2 of class 1 chosen (0: nothing chosen).
         TestSetupForm Setup(int test, bool version2 = false, bool review = false)
         {
-            typeof(MainForm).GetMethod("mnuTestingTakeTest_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+            Call(main, "mnuTestingTakeTest_Click", null, EventArgs.Empty);
             TestSetupForm setup = Open<TestSetupForm>();
             if (test == 0) return setup;
             Find<ComboBox>(setup, "cboClass").SelectedIndex = 0;

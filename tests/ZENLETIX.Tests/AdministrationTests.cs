@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LanneVan;
 using SelleRia.ZENLETIX;
@@ -89,8 +88,7 @@ namespace ZENLETIX.Tests
         private static void ClickClear(ClassClickerAssignmentForm form, DataGridView grid, int row)
         {
             grid.CurrentCell = grid["btnClearStudentClicker", row];
-            typeof(ClassClickerAssignmentForm).GetMethod("dgvClassClickers_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row) });
+            Call(form, "dgvClassClickers_CellClick", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row));
         }
 
         private static string Columns(Form form)
@@ -109,7 +107,7 @@ namespace ZENLETIX.Tests
                 Find<Button>(form, "btnCancelChanges").PerformClick();
                 // "Please Select" picked again: Mono's list raises SelectedIndexChanged for the item it shows
                 Assert.Equal("0", Find<ComboBox>(form, "comboClass").SelectedValue);
-                typeof(ClassClickerAssignmentForm).GetMethod("comboClass_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Call(form, "comboClass_SelectedIndexChanged", null, EventArgs.Empty);
                 Assert.False(Find<ComboBox>(form, "comboClass").Enabled);
                 Find<Button>(form, "btnCancelChanges").PerformClick();
                 Find<ComboBox>(form, "comboClass").SelectedValue = "1";
@@ -163,8 +161,8 @@ namespace ZENLETIX.Tests
         private static void MouseDown(Control control, System.Drawing.Rectangle at)
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0);
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            Call(control, "OnMouseDown", e);
+            Call(control, "OnMouseUp", e);
         }
 
         private static RIDevice Device(string deviceId)

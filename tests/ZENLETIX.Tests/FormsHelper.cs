@@ -15,6 +15,12 @@ namespace ZENLETIX.Tests
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        /// <summary>Calls o's private or protected method name, as the program's own events call it.</summary>
+        internal static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
         internal static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LanneVan;
 using SelleRia.ZENLETIX;
@@ -100,7 +99,7 @@ namespace ZENLETIX.Tests
         public void LogOutHidesTheMainWindowClearsTheUserAndShowsTheLogInForm_ExitAfterTheNextSignInClosesAll()
         {
             ZENLETIXGlobal global = ZENLETIXGlobal.Instance;
-            typeof(ZENLETIXGlobal).GetMethod("ShowLoginForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(global, null);
+            Call(global, "ShowLoginForm");
             LogInForm logIn = Get<LogInForm>(global, "logInForm");
             Assert.True(LogIn(logIn, "teacher", "teacher"));
             MainForm main = Get<MainForm>(global, "mainForm");
