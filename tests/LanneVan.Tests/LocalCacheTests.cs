@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -135,6 +136,25 @@ namespace ZENLETIX.Tests
             {
                 ZENLETIXCredentials.WebSitePath = path;
                 Globals.SourceServer = null;
+            }
+        }
+
+        [Fact]
+        public void SetWSURL_before_the_site_path_is_set_asks_the_web_services_for_it()
+        {
+            string path = ZENLETIXCredentials.WebSitePath, name = "LanneVan_ZENLETIXWebServiceURLWebService_ZENLETIXWebServiceURL";
+            SettingsBase settings = (SettingsBase)typeof(LocalCache).Assembly.GetType("LanneVan.Properties.Settings").GetProperty("Default").GetValue(null);
+            object url = settings[name];
+            try
+            {
+                settings[name] = path + "ZENLETIXWebServiceURL.asmx";
+                ZENLETIXCredentials.WebSitePath = null;
+                Assert.StartsWith(path + "Class.asmx", ZENLETIXCredentials.SetWSURL("http://localhost:8099/Class.asmx"));
+            }
+            finally
+            {
+                settings[name] = url;
+                ZENLETIXCredentials.WebSitePath = path;
             }
         }
     }

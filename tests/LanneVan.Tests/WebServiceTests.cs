@@ -83,6 +83,7 @@ namespace ZENLETIX.Tests
             Assert.Equal(0, cls.RecordCount);
             DataTable classes = cls.GetClassByTeacherID(1);
             Assert.Equal(new[] { "Math Grade: 4", "Reading Grade: 4" }, classes.Rows.Cast<DataRow>().Select(r => (string)r["Display_Member"]));
+            Assert.Equal("Math Grade: 6 SelleRia Class ID: 40012", cls.GetClassByTeacherID(2).Rows[0]["Display_Member"]);   // above a short
             Assert.Equal(new[] { 9, 10, 11, 12, 13 }, Ids(new ClassStudent().GetClassStudentByClasslID(3), "Student_ID"));
 
             StudentRIDevice given = new StudentRIDevice();

@@ -134,7 +134,7 @@ namespace ZENLETIX.Tests
                 school.thisSchoolID = 2;
                 school.Show();
                 Assert.Equal("Lakeside Middle School", Find<TextBox>(school, "txtSchool").Text);
-                Assert.Equal("Please Select;Math Grade 6 Number 0", Classes(school));
+                Assert.Equal("Please Select;Math Grade 6 Number 40012", Classes(school));
 
                 ClassClickerAssignmentForm admin = new ClassClickerAssignmentForm();
                 admin.MdiParent = main;

@@ -108,7 +108,7 @@ namespace LanneVan
                 DataTable dt = LocalCache.StudentTable.Clone();
 
                 //dump the first row of the results into the datatable
-                if (dr.Length == 0) return;
+                if (dr.Length == 0) { this.mstrRecordCount = 0; return; }
                 dt.ImportRow(dr[0]);
 
 
@@ -146,7 +146,7 @@ namespace LanneVan
                 DataTable dt = LocalCache.StudentTable.Clone();
 
                 //dump the first row of the results into the datatable
-                if (dr.Length == 0) return;
+                if (dr.Length == 0) { this.mstrRecordCount = 0; return; }
                 dt.ImportRow(dr[0]);
 
 
@@ -184,7 +184,7 @@ namespace LanneVan
                 DataTable dt = LocalCache.StudentTable.Clone();
 
                 //dump the first row of the results into the datatable
-                if (dr.Length == 0) return;
+                if (dr.Length == 0) { this.mstrRecordCount = 0; return; }
                 dt.ImportRow(dr[0]);
 
 

@@ -89,7 +89,7 @@ namespace LanneVan
                 DataRow[] classRows = LocalCache.ClassTable.Select("ID = '" + id.ToString().Trim() + "'");
                 DataTable dt = LocalCache.ClassTable.Clone();
                 dt.TableName = "Class";
-                if (classRows.Length == 0) return;
+                if (classRows.Length == 0) { mstrRecordCount = 0; return; }
                 dt.ImportRow(classRows[0]);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -171,7 +171,7 @@ namespace LanneVan
                 drNew["Deleted"] = dr["Deleted"];
                 drNew["pro_class_id"] = dr["pro_class_id"];
                 drNew["Restrict_Tests"] = dr["Restrict_Tests"];
-                if (Convert.ToInt16(dr["pro_class_id"]) == 0)
+                if (Convert.ToInt32(dr["pro_class_id"]) == 0)
                     drNew["Display_Member"] = GetSubject(Convert.ToString(dr["Subject_Code"])) + " Grade: " + dr["Grade_Number"];
                 else
                     drNew["Display_Member"] = GetSubject(Convert.ToString(dr["Subject_Code"])) + " Grade: " + dr["Grade_Number"] + " SelleRia Class ID: " + Convert.ToString(dr["pro_class_id"]);

@@ -50,7 +50,7 @@ namespace LanneVan
             {
                 DataRow[] dr = LocalCache.RIDeviceTable.Select("id = '" + id.ToString().Trim() + "'");
                 DataTable dt = LocalCache.RIDeviceTable.Clone();
-                if (dr.Length == 0) return;
+                if (dr.Length == 0) { mstrRecordCount = 0; return; }
                 dt.ImportRow(dr[0]);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
@@ -77,7 +77,7 @@ namespace LanneVan
             {
                 DataRow[] dr = LocalCache.RIDeviceTable.Select("DeviceID = '" + deviceid.ToString().Trim().Replace("'", "''") + "'");
                 DataTable dt = LocalCache.RIDeviceTable.Clone();
-                if (dr.Length == 0) return; 
+                if (dr.Length == 0) { mstrRecordCount = 0; return; } 
                 dt.ImportRow(dr[0]);
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);

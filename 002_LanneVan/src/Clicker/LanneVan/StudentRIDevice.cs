@@ -42,6 +42,7 @@ namespace LanneVan
 				DataTable table = LocalCache.StudentRIDeviceTable.Clone();
 				if (rows.Length == 0)
 				{
+					mstrRecordCount = 0;
 					return;
 				}
 				else
@@ -135,6 +136,7 @@ namespace LanneVan
 				DataTable table = LocalCache.StudentRIDeviceTable.Clone();
 				if (rows.Length == 0)
 				{
+					mstrRecordCount = 0;
 					return;
 				}
 				else

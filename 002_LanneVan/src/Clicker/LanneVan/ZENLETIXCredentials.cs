@@ -30,7 +30,7 @@ namespace LanneVan
 		{
 			string[] URLarray = URLin.Split('/');
 			string URLend = URLarray[3];
-			if (mstrWebSitePath.Length == 0)
+			if (string.IsNullOrEmpty(mstrWebSitePath))
 			{
 				ZENLETIXWebServiceURL wsc = new ZENLETIXWebServiceURL();
 				wsc.GetWebServiceURL();

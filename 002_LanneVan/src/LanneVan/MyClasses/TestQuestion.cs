@@ -124,7 +124,10 @@ namespace LanneVan
                 DataTable tbl = LocalCache.TestQuestionTable.Clone();
 
                 if (dr.Length == 0)
+                {
+                    mstrRecordCount = 0;
                     return;
+                }
 
                 tbl.ImportRow(dr[0]);
 

@@ -85,6 +85,7 @@ namespace LanneVan
 				DataTable dt = LocalCache.TestTable.Clone();
 				if (rows.Length == 0)
 				{
+					mstrRecordCount = 0;
 					return;
 				}
 				dt.ImportRow(rows[0]);
