@@ -1,6 +1,7 @@
 // Stands in for the ZENLETIX SOAP web services: a small HTTP server (System.Net.HttpListener) that answers the
 // SOAP 1.1 calls of the LanneVan proxies from the data in Data.xml, and serves the two display pages the
-// program navigates to (ZENLETIXTestDisplay.aspx, ZENLETIXBlankDisplay.aspx).
+// program navigates to (ZENLETIXTestDisplay.aspx, whose user name and password come in a form-encoded POST body,
+// and ZENLETIXBlankDisplay.aspx).
 //
 // Usage: ZENLETIXWebServices.exe [port [data file]]   (port 8099, Data.xml beside the exe by default)
 using System;
@@ -60,7 +61,7 @@ namespace ZENLETIXWebServices
             HttpListenerRequest request = context.Request;
             string page = request.Url.AbsolutePath.Substring(request.Url.AbsolutePath.LastIndexOf('/') + 1);
 
-            if (request.HttpMethod == "POST")
+            if (request.HttpMethod == "POST" && !page.Equals("ZENLETIXTestDisplay.aspx", StringComparison.OrdinalIgnoreCase))
             {
                 string body;
                 using (var reader = new StreamReader(request.InputStream, request.ContentEncoding ?? Encoding.UTF8))
@@ -87,7 +88,10 @@ namespace ZENLETIXWebServices
             else if (page.Equals("ZENLETIXTestDisplay.aspx", StringComparison.OrdinalIgnoreCase))
             {
                 var q = request.QueryString;
-                if (!services.IsUser(q["username"], q["password"]))
+                System.Collections.Specialized.NameValueCollection form;
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                    form = System.Web.HttpUtility.ParseQueryString(reader.ReadToEnd());
+                if (!services.IsUser(form["username"], form["password"]))
                 {
                     Send(context.Response, 403, "text/html; charset=utf-8", Html("Access denied", "<h1>403 Access denied</h1><p>Unknown user name or password.</p>"));
                     return;

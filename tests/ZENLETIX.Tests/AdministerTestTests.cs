@@ -163,7 +163,7 @@ namespace ZENLETIX.Tests
             Find<WebBrowser>(present, "WBPresentQuestion").Navigated += (s, e) =>
             {
                 Match m = Regex.Match(e.Url.ToString(), "ZENLETIXTestDisplay.aspx.*testquestionid=(\\d+)");
-                if (m.Success) pages.Add(m.Groups[1].Value);
+                if (m.Success) pages.Add(m.Groups[1].Value + (e.Url.Query.Contains("password") ? " with the password in its address" : ""));
             };
             return present;
         }

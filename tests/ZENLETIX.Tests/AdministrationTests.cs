@@ -246,14 +246,20 @@ namespace ZENLETIX.Tests
             TestQuestion question = new TestQuestion();
             question.GetTestQuestion(3);
             short zoom = question.ZENLETIXZoomFactor;
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (Form main = MdiParent())
             {
                 TestQuestionSetupForm form = new TestQuestionSetupForm();
                 form.MdiParent = main;
+                List<string> addresses = new List<string>();
+                int waited = 0;
+                Find<WebBrowser>(form, "wbQuestion").Navigated += (s, e) => addresses.Add(e.Url.ToString());
                 Timer user = new Timer();
                 user.Interval = 100;
                 user.Tick += delegate
                 {
+                    if (addresses.Count == 0 && ++waited < 300) return;   // the first question's page first
                     user.Stop();
                     Find<ListBox>(form, "lstQuestions").SelectedIndex = 2;
                     Find<Button>(form, "btnZoomIn").PerformClick();
@@ -268,6 +274,8 @@ namespace ZENLETIX.Tests
                 question.GetTestQuestion(3);
                 Assert.Equal(zoom + 2, question.ZENLETIXZoomFactor);
                 Assert.Equal(2, question.ZENLETIXNumberColumns);
+                Assert.NotEmpty(addresses);
+                Assert.DoesNotContain(addresses, a => a.Contains("password"));
             }
         }
     }

@@ -116,11 +116,13 @@ namespace SelleRia.ZENLETIX.Forms
         {
             this.statusStrip.Visible = false;
             this.TestSetup.Hide();
+            this.TestSetup.Close();
         }
 
         private void TestSetup_SetupComplete(object sender, EventArgs e)
         {
             this.TestSetup.Hide();
+            this.TestSetup.Close();
             ShowSelectedTest();
         }
 

@@ -78,7 +78,7 @@ namespace SelleRia.ZENLETIX.Forms
             this.wbQuestion.Location = new Point(220, 10);
             this.wbQuestion.Name = "wbQuestion";
             this.wbQuestion.Size = new Size(560, 415);
-            this.wbQuestion.Navigated += new WebBrowserNavigatedEventHandler(this.wbQuestion_Navigated);
+            this.wbQuestion.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.wbQuestion_DocumentCompleted);
             this.ClientSize = new Size(790, 435);
             this.Controls.AddRange(new Control[] { this.cboTest, this.lstQuestions, this.lblZoom, this.btnZoomIn, this.btnZoomOut, this.lblColumns, this.numColumns, this.btnColumns, this.btnExit, this.wbQuestion });
             this.StartPosition = FormStartPosition.CenterScreen;
@@ -126,7 +126,10 @@ namespace SelleRia.ZENLETIX.Forms
             zoom = question.ZENLETIXZoomFactor;
             lblZoom.Text = "Zoom: " + zoom;
             numColumns.Value = Math.Max(numColumns.Minimum, Math.Min(numColumns.Maximum, question.ZENLETIXNumberColumns));
-            wbQuestion.Navigate(ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + QuestionID + "&username=" + ZENLETIXCredentials.Username + "&password=" + ZENLETIXCredentials.Password);
+            // the user name and password go in the request body, never in the page address
+            wbQuestion.Navigate(ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + QuestionID, null,
+                System.Text.Encoding.UTF8.GetBytes("username=" + Uri.EscapeDataString(ZENLETIXCredentials.Username) + "&password=" + Uri.EscapeDataString(ZENLETIXCredentials.Password)),
+                "Content-Type: application/x-www-form-urlencoded\r\n");
         }
 
         private void SetZoom(short newZoom)
@@ -142,10 +145,10 @@ namespace SelleRia.ZENLETIX.Forms
         {
             if (wbQuestion.Document == null || wbQuestion.Document.Body == null) return;
             double pct = 163.84 * Math.Pow(zoom > 0 ? 1.28 : 0.78, Math.Abs(zoom));
-            wbQuestion.Document.Body.Style = "zoom:" + pct.ToString() + "%";
+            wbQuestion.Document.Body.Style = "zoom:" + pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%";
         }
 
-        private void wbQuestion_Navigated(object sender, WebBrowserNavigatedEventArgs e)
+        private void wbQuestion_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             ApplyZoom();
         }

@@ -122,6 +122,7 @@ namespace SelleRia.ZENLETIX.Forms
 			if (testID == 0)
 			{
 				MessageBox.Show("A Serious Error has Occurred, please call Tech Support");
+				return false;
 			}
 			TestQuestion tq = new TestQuestion();
 			DataTable TestQuestions = tq.GetTestQuestionByTestDetailID(td.ID, MainForm.TestVersion, MainForm.ReviewMode);
@@ -359,14 +360,15 @@ namespace SelleRia.ZENLETIX.Forms
 
 			if (Globals.SourceServer != string.Empty)
 			{
-				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?source=ccss&testquestionid=" + thisQuestionNumber + "&username=" + ZENLETIXCredentials.Username + "&password=" + ZENLETIXCredentials.Password;
+				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?source=ccss&testquestionid=" + thisQuestionNumber;
 			}
 			else
 			{
-				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + thisQuestionNumber + "&username=" + ZENLETIXCredentials.Username + "&password=" + ZENLETIXCredentials.Password; ;
+				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + thisQuestionNumber; ;
 			}
 
-			WBPresentQuestion.Navigate(html);
+			// the user name and password go in the request body, never in the page address
+			WBPresentQuestion.Navigate(html, null, System.Text.Encoding.UTF8.GetBytes("username=" + Uri.EscapeDataString(ZENLETIXCredentials.Username) + "&password=" + Uri.EscapeDataString(ZENLETIXCredentials.Password)), "Content-Type: application/x-www-form-urlencoded\r\n");
 
 			QuestionToShow++;
 			currentQuestion++;
@@ -616,7 +618,8 @@ namespace SelleRia.ZENLETIX.Forms
 		/// </summary>
 		private void SetZoom()
 		{
-			WBPresentQuestion.Document.Body.Style = "zoom:" + zoom.ToString() + "%";
+			if (WBPresentQuestion.Document == null || WBPresentQuestion.Document.Body == null) return;	// no page loaded yet
+			WBPresentQuestion.Document.Body.Style = "zoom:" + zoom.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%";
 		}
 
 		private void ZoomIn()
@@ -829,7 +832,7 @@ namespace SelleRia.ZENLETIX.Forms
 			if (SecondCounter > 59) { MinuteCounter++; SecondCounter = 0; }
 			if (MinuteCounter > 59) { HourCounter++; MinuteCounter = 0; }
 			if (HourCounter == 0) Timer_tssl.Text = MinuteCounter.ToString("#0") + ":" + SecondCounter.ToString("00");
-			else Timer_tssl.Text = HourCounter.ToString("##0") + MinuteCounter.ToString("#0") + ":" + SecondCounter.ToString("00");
+			else Timer_tssl.Text = HourCounter.ToString("##0") + ":" + MinuteCounter.ToString("00") + ":" + SecondCounter.ToString("00");
 			txtMonitorTime.Text = Timer_tssl.Text;
 			//Allow for automatic change after specified
 
@@ -1137,6 +1140,7 @@ namespace SelleRia.ZENLETIX.Forms
 			bcf.Location = new Point(this.Width - 365, this.Height - 465);
 			bcf.ShowDialog();
 			bcf.Update();
+			bcf.Dispose();
 			bcf = null;
 
 

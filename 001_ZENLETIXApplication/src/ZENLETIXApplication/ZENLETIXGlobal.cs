@@ -211,7 +211,7 @@ namespace SelleRia.ZENLETIX
 			this.splashScreen.UpdateStatusText("Looking for ResponseCard Receiver ...");
 			this.splashScreen.Update();
 			ZENLETIXGlobal.Instance.CheckResponseCardReceiver();
-			bool flag = ResponseCardReceiver.Instance.ReceiverCount == 0;
+			bool flag = !this.receiverOnline;
 			if (flag)
 			{
 				DialogResult dialogResult = MessageBox.Show("Could not find a ResponseCard Receiver.  Please connect your receiver and restart the application.", "Oops!", MessageBoxButtons.OK);

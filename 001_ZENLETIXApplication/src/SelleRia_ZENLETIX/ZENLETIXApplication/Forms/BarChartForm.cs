@@ -58,11 +58,11 @@ namespace SelleRia.ZENLETIX.Forms
 				rect.Y = 0f;
 				rect.Width = 6f;
 				rect.Height = chartValues[Convert.ToInt32((double)(x / 10f))] - 2f;
-				graphics.FillRectangle(new SolidBrush(Color.FromArgb(127, Color.Gray)), rect);
+				using (SolidBrush shadowBrush = new SolidBrush(Color.FromArgb(127, Color.Gray))) graphics.FillRectangle(shadowBrush, rect);
 				rect.X = x + 2f;
 				rect.Y = 0f;
 				rect.Height = chartValues[Convert.ToInt32((double)(x / 10f))];
-				graphics.FillRectangle(new SolidBrush(Color.Red), rect);
+				using (SolidBrush barBrush = new SolidBrush(Color.Red)) graphics.FillRectangle(barBrush, rect);
 			}
 			graphics.ResetTransform();
 			graphics.ScaleTransform(scaleX, scaleY);
@@ -115,6 +115,7 @@ namespace SelleRia.ZENLETIX.Forms
 			graphics.DrawString("a  n  s  w  e  r  s", labelFont, blackBrush, 10f, 110f);
 			labelFont.Dispose();
 			blueBrush.Dispose();
+			blackBrush.Dispose();
 			redPen.Dispose();
 			blackPen.Dispose();
 			grayPen.Dispose();

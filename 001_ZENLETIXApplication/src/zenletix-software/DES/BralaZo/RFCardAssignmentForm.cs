@@ -397,7 +397,7 @@ namespace SelleRia.ZENLETIX.Forms
 
         private bool SearchAssignedClickers(string DeviceID)
         {
-            for (int x = 0; x < 30; x++)
+            for (int x = 0; x < 100; x++)
             {
                 if (MainForm.AssignedClickers[x] == "")
                 {
@@ -511,7 +511,7 @@ namespace SelleRia.ZENLETIX.Forms
                         
             int x;
 
-            for (x = 0; x < 30; x++)
+            for (x = 0; x < 100; x++)
             {
                 MainForm.AssignedClickers[x] = "";
             }
@@ -529,14 +529,14 @@ namespace SelleRia.ZENLETIX.Forms
         {
             foreach (DataGridViewRow row in this.dgvClickerAssignments.Rows)
             {
-                row.Cells["RegisteredCB"].Value = true; // registered
-                row.Cells["AbsentCB"].Value = false; // absent
+                row.Cells["RegisteredCB"].Value = Convert.ToString(row.Cells[5].Value) != ""; // registered, when the student has a clicker
+                row.Cells["AbsentCB"].Value = Convert.ToString(row.Cells[5].Value) == ""; // absent
                 row.Selected = false;
             }
 
             int i;
 
-            for (i = 0; i < 30; i++)
+            for (i = 0; i < 100; i++)
             {
                 MainForm.AssignedClickers[i] = "";
             }
@@ -555,7 +555,7 @@ namespace SelleRia.ZENLETIX.Forms
 
             int i;
             
-            for (i = 0; i < 30; i++)
+            for (i = 0; i < 100; i++)
             {
                 MainForm.AssignedClickers[i] = "";
             }
@@ -662,7 +662,7 @@ namespace SelleRia.ZENLETIX.Forms
                         
             int x;
 
-            for (x = 0; x < 30; x++)
+            for (x = 0; x < 100; x++)
             {
                 MainForm.AssignedClickers[x] = "";
             }
