@@ -155,12 +155,12 @@ namespace RC_API_dotNet
 		{
 			if (this._Initialized)
 			{
+				if (this._PollOpen)
+				{
+					this.EndPoll();
+				}
 				if (this._Receivers.Count > 0)
 				{
-					if (this._PollOpen)
-					{
-						this.EndPoll();
-					}
 					checked
 					{
 						int num = this._Receivers.Count - 1;
@@ -225,12 +225,12 @@ namespace RC_API_dotNet
 		{
 			checked
 			{
+				if (this._PollOpen)
+				{
+					this.EndPoll();
+				}
 				if (this._Receivers.Count > 0)
 				{
-					if (this._PollOpen)
-					{
-						this.EndPoll();
-					}
 					int num = this._Receivers.Count - 1;
 					for (int i = 0; i <= num; i++)
 					{
@@ -1118,6 +1118,10 @@ namespace RC_API_dotNet
 			public bool StartPolling()
 			{
 				bool result = default(bool);
+				if (this._PollingOpen)
+				{
+					return result;
+				}
 				this._PollBuffer = "";
 				if (this._IsLegacy)
 				{
@@ -1134,6 +1138,7 @@ namespace RC_API_dotNet
 				FTDIAccess.FT_Purge(this._Handle, 1);
 				this._PollingOpen = true;
 				this._PollThread = new System.Threading.Thread(new ThreadStart(this.PollThread));
+				this._PollThread.IsBackground = true;
 				this._PollThread.Start();
 				return result;
 			}
