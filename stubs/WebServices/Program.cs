@@ -61,7 +61,25 @@ namespace ZENLETIXWebServices
             HttpListenerRequest request = context.Request;
             string page = request.Url.AbsolutePath.Substring(request.Url.AbsolutePath.LastIndexOf('/') + 1);
 
-            if (request.HttpMethod == "POST" && !page.Equals("ZENLETIXTestDisplay.aspx", StringComparison.OrdinalIgnoreCase))
+            if (page.Equals("ZENLETIXTestDisplay.aspx", StringComparison.OrdinalIgnoreCase))
+            {
+                var q = request.QueryString;
+                System.Collections.Specialized.NameValueCollection form;
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                    form = System.Web.HttpUtility.ParseQueryString(reader.ReadToEnd());
+                if (!services.IsUser(form["username"], form["password"]))
+                {
+                    Send(context.Response, 403, "text/html; charset=utf-8", Html("Access denied", "<h1>403 Access denied</h1><p>Unknown user name or password.</p>"));
+                    return;
+                }
+                int id;
+                string html = int.TryParse(q["testquestionid"], out id) ? services.TestDisplayBody(id) : null;
+                if (html == null)
+                    Send(context.Response, 404, "text/html; charset=utf-8", Html("Not found", "<h1>404 Test question not found</h1>"));
+                else
+                    Send(context.Response, 200, "text/html; charset=utf-8", Html("Test question " + id, html));
+            }
+            else if (request.HttpMethod == "POST")
             {
                 string body;
                 using (var reader = new StreamReader(request.InputStream, request.ContentEncoding ?? Encoding.UTF8))
@@ -84,24 +102,6 @@ namespace ZENLETIXWebServices
                     answer = Fault("soap:Server", e.Message);
                 }
                 Send(context.Response, status, "text/xml; charset=utf-8", answer);
-            }
-            else if (page.Equals("ZENLETIXTestDisplay.aspx", StringComparison.OrdinalIgnoreCase))
-            {
-                var q = request.QueryString;
-                System.Collections.Specialized.NameValueCollection form;
-                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                    form = System.Web.HttpUtility.ParseQueryString(reader.ReadToEnd());
-                if (!services.IsUser(form["username"], form["password"]))
-                {
-                    Send(context.Response, 403, "text/html; charset=utf-8", Html("Access denied", "<h1>403 Access denied</h1><p>Unknown user name or password.</p>"));
-                    return;
-                }
-                int id;
-                string html = int.TryParse(q["testquestionid"], out id) ? services.TestDisplayBody(id) : null;
-                if (html == null)
-                    Send(context.Response, 404, "text/html; charset=utf-8", Html("Not found", "<h1>404 Test question not found</h1>"));
-                else
-                    Send(context.Response, 200, "text/html; charset=utf-8", Html("Test question " + id, html));
             }
             else if (page.Equals("ZENLETIXBlankDisplay.aspx", StringComparison.OrdinalIgnoreCase))
             {
