@@ -45,7 +45,7 @@ PY
     trap 'kill $server 2>/dev/null' EXIT
     sleep 2
     export MONO_BROWSER_ENGINE=webkit
-    cd 001_ZENLETIXApplication/bin/Release/net48
+    cd ZENLETIX/bin/Release/net48
     if [ -n "${DISPLAY:-}" ]; then mono ZENLETIX.exe; else xvfb-run -a -s "-screen 0 1280x1024x24" mono ZENLETIX.exe; fi
     ;;
 esac

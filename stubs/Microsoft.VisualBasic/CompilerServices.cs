@@ -1,5 +1,5 @@
 // Stands in for the Visual Basic runtime's helpers (Microsoft.VisualBasic.dll), namespace
-// Microsoft.VisualBasic.CompilerServices: only the members that 003_RCAPIdotNet's Poll.cs calls,
+// Microsoft.VisualBasic.CompilerServices: only the members that RC_API_dotNet's Poll.cs calls,
 // each following Visual Basic's documented behaviour.
 using System;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stands in for the Visual Basic runtime (Microsoft.VisualBasic.dll), namespace Microsoft.VisualBasic:
-// only the members that 003_RCAPIdotNet's Poll.cs calls, each following Visual Basic's documented behaviour.
+// only the members that RC_API_dotNet's Poll.cs calls, each following Visual Basic's documented behaviour.
 // Debian's Mono ships no Microsoft.VisualBasic.dll, and the NuGet package lacks these members.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Results of the asynchronous web-service calls whose completion delegates are declared in
-// AsyncWCFClasses.cs, for the services that have no client proxy in this project.
+// WebServiceCompletedEventHandlers.cs, for the services that have no client proxy in this project.
 #pragma warning disable 1591
 
 namespace LanneVan.StudentTestRIDeviceWebService {
