@@ -82,7 +82,6 @@ namespace RC_API_dotNet
 	
 		private bool Initialize()
 		{
-			bool result = default(bool);
 			checked
 			{
 				if (this._Receivers == null)
@@ -93,8 +92,8 @@ namespace RC_API_dotNet
 				this.CheckDevices();
 				if (this._ReceiversDetected > 0)
 				{
-					int num = this._ReceiversDetected - 1;
-					for (int i = 0; i <= num; i++)
+					int last = this._ReceiversDetected - 1;
+					for (int i = 0; i <= last; i++)
 					{
 						Poll.Receiver oReceiver = new Poll.Receiver(i);
 						this._Receivers.Add(oReceiver);
@@ -103,7 +102,7 @@ namespace RC_API_dotNet
 				}
 				this._ReceiversDetected += this.oHIDDevices.ReceiverCount;
 				this._Initialized = true;
-				return result;
+				return false;
 			}
 		}
 
@@ -118,8 +117,8 @@ namespace RC_API_dotNet
 		}
 		private void CheckDevices()
 		{
-			string text = "\0";
-			FTDIAccess.FT_Status = FTDIAccess.FT_GetNumberOfDevices(ref this._ReceiversDetected, ref text, int.MinValue);
+			string buffer = "\0";
+			FTDIAccess.FT_Status = FTDIAccess.FT_GetNumberOfDevices(ref this._ReceiversDetected, ref buffer, int.MinValue);
 			if (FTDIAccess.FT_Status != 0)
 			{
 				this._ReceiversDetected = 0;
@@ -163,8 +162,8 @@ namespace RC_API_dotNet
 				{
 					checked
 					{
-						int num = this._Receivers.Count - 1;
-						for (int i = 0; i <= num; i++)
+						int last = this._Receivers.Count - 1;
+						for (int i = 0; i <= last; i++)
 						{
 							Poll.Receiver oReceiver = this._Receivers[i];
 							if (oReceiver.IsOpen)
@@ -185,8 +184,8 @@ namespace RC_API_dotNet
 			{
 				checked
 				{
-					int num = this._Receivers.Count - 1;
-					for (int i = 0; i <= num; i++)
+					int last = this._Receivers.Count - 1;
+					for (int i = 0; i <= last; i++)
 					{
 						Poll.Receiver oReceiver = this._Receivers[i];
 						oReceiver.StartPolling();
@@ -206,8 +205,8 @@ namespace RC_API_dotNet
 			{
 				checked
 				{
-					int num = this._Receivers.Count - 1;
-					for (int i = 0; i <= num; i++)
+					int last = this._Receivers.Count - 1;
+					for (int i = 0; i <= last; i++)
 					{
 						Poll.Receiver oReceiver = this._Receivers[i];
 						oReceiver.EndPolling();
@@ -231,8 +230,8 @@ namespace RC_API_dotNet
 				}
 				if (this._Receivers.Count > 0)
 				{
-					int num = this._Receivers.Count - 1;
-					for (int i = 0; i <= num; i++)
+					int lastReceiver = this._Receivers.Count - 1;
+					for (int i = 0; i <= lastReceiver; i++)
 					{
 						Poll.Receiver oReceiver = this._Receivers[i];
 						if (oReceiver.IsOpen)
@@ -244,11 +243,11 @@ namespace RC_API_dotNet
 				}
 				this._Receivers.Clear();
 				this._Receivers = null;
-				int num2 = this.oHIDDevices.ReceiverCount - 1;
-				for (int i = 0; i <= num2; i++)
+				int lastHIDReceiver = this.oHIDDevices.ReceiverCount - 1;
+				for (int i = 0; i <= lastHIDReceiver; i++)
 				{
-					HIDReceiver oReceiver2 = (HIDReceiver)this.oHIDDevices[i];
-					oReceiver2.Close();
+					HIDReceiver oHIDReceiver = this.oHIDDevices[i];
+					oHIDReceiver.Close();
 				}
 			}
 		}
@@ -267,8 +266,7 @@ namespace RC_API_dotNet
 				}
 				if (checked(Index - this._Receivers.Count) < this.oHIDDevices.ReceiverCount)
 				{
-					object value = checked(Index - this._Receivers.Count);
-					return this.oHIDDevices[Conversions.ToInteger(value)].Channel;
+					return this.oHIDDevices[checked(Index - this._Receivers.Count)].Channel;
 				}
 				return null;
 			}
@@ -285,8 +283,7 @@ namespace RC_API_dotNet
 				}
 				if (checked(Index - this._Receivers.Count) < this.oHIDDevices.ReceiverCount)
 				{
-					object value2 = checked(Index - this._Receivers.Count);
-					this.oHIDDevices[Conversions.ToInteger(value2)].Channel = value;
+					this.oHIDDevices[checked(Index - this._Receivers.Count)].Channel = value;
 				}
 			}
 		}
@@ -299,8 +296,7 @@ namespace RC_API_dotNet
 			}
 			if (checked(Index - this._Receivers.Count) < this.oHIDDevices.ReceiverCount)
 			{
-				object value = checked(Index - this._Receivers.Count);
-				return this.oHIDDevices[Conversions.ToInteger(value)].SerialNumber;
+				return this.oHIDDevices[checked(Index - this._Receivers.Count)].SerialNumber;
 			}
 			return null;
 		}
@@ -313,8 +309,7 @@ namespace RC_API_dotNet
 			}
 			if (checked(Index - this._Receivers.Count) < this.oHIDDevices.ReceiverCount)
 			{
-				object value = checked(Index - this._Receivers.Count);
-				return this.oHIDDevices[Conversions.ToInteger(value)].Version;
+				return this.oHIDDevices[checked(Index - this._Receivers.Count)].Version;
 			}
 			return null;
 		}
@@ -327,8 +322,7 @@ namespace RC_API_dotNet
 			}
 			if (checked(Index - this._Receivers.Count) < this.oHIDDevices.ReceiverCount)
 			{
-				object value = checked(Index - this._Receivers.Count);
-				return this.oHIDDevices[Conversions.ToInteger(value)].Type;
+				return this.oHIDDevices[checked(Index - this._Receivers.Count)].Type;
 			}
 			return null;
 		}
@@ -540,107 +534,107 @@ namespace RC_API_dotNet
 					this._PollBuffer = "";
 					int handle = 0;
 					byte[] startPoll = new byte[4];
-					startPoll[0] = 2;
-					startPoll[1] = 112;
-					startPoll[2] = 49;
-					startPoll[3] = 3;
+					startPoll[0] = CharSTX;
+					startPoll[1] = CommandPoll;
+					startPoll[2] = ModeStartPoll;
+					startPoll[3] = CharETX;
 					this.RcvrCommandStartPoll = startPoll;
 					byte[] startPollNoAck = new byte[4];
-					startPollNoAck[0] = 2;
-					startPollNoAck[1] = 112;
-					startPollNoAck[2] = 115;
-					startPollNoAck[3] = 3;
+					startPollNoAck[0] = CharSTX;
+					startPollNoAck[1] = CommandPoll;
+					startPollNoAck[2] = ModeStreamData;
+					startPollNoAck[3] = CharETX;
 					this.RcvrCommandStartPollNoAck = startPollNoAck;
 					byte[] startPollTest = new byte[8];
-					startPollTest[0] = 2;
-					startPollTest[1] = 112;
-					startPollTest[2] = 116;
+					startPollTest[0] = CharSTX;
+					startPollTest[1] = CommandPoll;
+					startPollTest[2] = ModeTestData;
 					startPollTest[3] = 48;
 					startPollTest[4] = 53;
 					startPollTest[5] = 48;
 					startPollTest[6] = 48;
-					startPollTest[7] = 3;
+					startPollTest[7] = CharETX;
 					this.RcvrCommandStartPollTest = startPollTest;
 					byte[] endPoll = new byte[4];
-					endPoll[0] = 2;
-					endPoll[1] = 112;
-					endPoll[2] = 48;
-					endPoll[3] = 3;
+					endPoll[0] = CharSTX;
+					endPoll[1] = CommandPoll;
+					endPoll[2] = ModeStopPoll;
+					endPoll[3] = CharETX;
 					this.RcvrCommandEndPoll = endPoll;
 					byte[] startUserData = new byte[4];
-					startUserData[0] = 2;
-					startUserData[1] = 101;
-					startUserData[2] = 49;
-					startUserData[3] = 3;
+					startUserData[0] = CharSTX;
+					startUserData[1] = CommandUserData;
+					startUserData[2] = ModeAllowUserData;
+					startUserData[3] = CharETX;
 					this.RcvrCommandStartUserData = startUserData;
 					byte[] endUserData = new byte[4];
-					endUserData[0] = 2;
-					endUserData[1] = 101;
-					endUserData[2] = 48;
-					endUserData[3] = 3;
+					endUserData[0] = CharSTX;
+					endUserData[1] = CommandUserData;
+					endUserData[2] = ModeDenyUserData;
+					endUserData[3] = CharETX;
 					this.RcvrCommandEndUserData = endUserData;
 					byte[] startMatch = new byte[4];
-					startMatch[0] = 2;
-					startMatch[1] = 109;
-					startMatch[2] = 49;
-					startMatch[3] = 3;
+					startMatch[0] = CharSTX;
+					startMatch[1] = CommandMatch;
+					startMatch[2] = ModeStartMatching;
+					startMatch[3] = CharETX;
 					this.RcvrCommandStartMatch = startMatch;
 					byte[] endMatch = new byte[4];
-					endMatch[0] = 2;
-					endMatch[1] = 109;
-					endMatch[2] = 48;
-					endMatch[3] = 3;
+					endMatch[0] = CharSTX;
+					endMatch[1] = CommandMatch;
+					endMatch[2] = ModeStopMatching;
+					endMatch[3] = CharETX;
 					this.RcvrCommandEndMatch = endMatch;
 					byte[] commandMode = new byte[5];
-					commandMode[0] = 2;
+					commandMode[0] = CharSTX;
 					commandMode[1] = 112;
-					commandMode[2] = 99;
-					commandMode[3] = 48;
-					commandMode[4] = 3;
+					commandMode[2] = CommandCommandDataMode;
+					commandMode[3] = ModeCommand;
+					commandMode[4] = CharETX;
 					this.RcvrCommandCommandMode = commandMode;
 					byte[] dataMode = new byte[5];
-					dataMode[0] = 2;
+					dataMode[0] = CharSTX;
 					dataMode[1] = 112;
-					dataMode[2] = 99;
-					dataMode[3] = 49;
-					dataMode[4] = 3;
+					dataMode[2] = CommandCommandDataMode;
+					dataMode[3] = ModeData;
+					dataMode[4] = CharETX;
 					this.RcvrCommandDataMode = dataMode;
 					byte[] allOff = new byte[5];
-					allOff[0] = 2;
+					allOff[0] = CharSTX;
 					allOff[1] = 112;
-					allOff[2] = 51;
-					allOff[3] = 48;
-					allOff[4] = 3;
+					allOff[2] = CommandAllOffOn;
+					allOff[3] = ModeDisableAll;
+					allOff[4] = CharETX;
 					this.RcvrCommandAllOff = allOff;
 					byte[] getChannel = new byte[4];
-					getChannel[0] = 2;
-					getChannel[1] = 99;
-					getChannel[2] = 49;
-					getChannel[3] = 3;
+					getChannel[0] = CharSTX;
+					getChannel[1] = CommandConfigure;
+					getChannel[2] = ModeGetConfiguration;
+					getChannel[3] = CharETX;
 					this.RcvrCommandGetChannel = getChannel;
 					byte[] getVersion = new byte[4];
-					getVersion[0] = 2;
-					getVersion[1] = 118;
-					getVersion[2] = 48;
-					getVersion[3] = 3;
+					getVersion[0] = CharSTX;
+					getVersion[1] = CommandVersion;
+					getVersion[2] = ModeGetVersion;
+					getVersion[3] = CharETX;
 					this.RcvrCommandGetVersion = getVersion;
 					byte[] startNewPollMode = new byte[5];
-					startNewPollMode[0] = 2;
+					startNewPollMode[0] = CharSTX;
 					startNewPollMode[1] = 112;
 					startNewPollMode[3] = 49;
-					startNewPollMode[4] = 3;
+					startNewPollMode[4] = CharETX;
 					this.StartNewPollModeCommand = startNewPollMode;
 					byte[] endNewPollMode = new byte[5];
-					endNewPollMode[0] = 2;
+					endNewPollMode[0] = CharSTX;
 					endNewPollMode[1] = 112;
 					endNewPollMode[3] = 48;
-					endNewPollMode[4] = 3;
+					endNewPollMode[4] = CharETX;
 					this.EndNewPollModeCommand = endNewPollMode;
 					byte[] setChannel = new byte[7];
-					setChannel[0] = 2;
-					setChannel[1] = 99;
-					setChannel[2] = 48;
-					setChannel[6] = 3;
+					setChannel[0] = CharSTX;
+					setChannel[1] = CommandConfigure;
+					setChannel[2] = ModeSetConfiguration;
+					setChannel[6] = CharETX;
 					this.SetChannelCommand = setChannel;
 					string manufacturer = Strings.Space(64);
 					string manufacturerId = Strings.Space(64);
@@ -687,12 +681,12 @@ namespace RC_API_dotNet
 			}
 			private void InitializeEvents()
 			{
-				string text = "";
-				this._RcvEvent = FTDIAccess.CreateEvent(0, 0, 0, ref text);
-				text = "";
-				this._StopEvent = FTDIAccess.CreateEvent(0, 0, 0, ref text);
-				text = "";
-				this._ExitEvent = FTDIAccess.CreateEvent(0, 0, 0, ref text);
+				string eventName = "";
+				this._RcvEvent = FTDIAccess.CreateEvent(0, 0, 0, ref eventName);
+				eventName = "";
+				this._StopEvent = FTDIAccess.CreateEvent(0, 0, 0, ref eventName);
+				eventName = "";
+				this._ExitEvent = FTDIAccess.CreateEvent(0, 0, 0, ref eventName);
 				this._EventHandles[0] = this._RcvEvent;
 				this._EventHandles[1] = this._StopEvent;
 				this._EventHandles[2] = this._ExitEvent;
@@ -785,8 +779,8 @@ namespace RC_API_dotNet
 						{
 							checked
 							{
-								int num = StringBuffer.Length - 1;
-								for (int i = 0; i <= num; i++)
+								int last = StringBuffer.Length - 1;
+								for (int i = 0; i <= last; i++)
 								{
 									if (Versioned.IsNumeric(StringBuffer.Substring(i, 1)) && i + 3 <= StringBuffer.Length)
 									{
@@ -809,31 +803,31 @@ namespace RC_API_dotNet
 					{
 						if (Versioned.IsNumeric(value) && (Conversion.Val(value) > 0.0 & Conversion.Val(value) < 83.0))
 						{
-							byte[] array = Encoding.UTF8.GetBytes(value);
+							byte[] channelDigits = Encoding.UTF8.GetBytes(value);
 							this.SetChannelCommand[3] = 48;
 							this.SetChannelCommand[4] = 48;
 							this.SetChannelCommand[5] = 48;
-							int num = array.Length;
-							if (num != 1)
+							int digitCount = channelDigits.Length;
+							if (digitCount != 1)
 							{
-								if (num != 2)
+								if (digitCount != 2)
 								{
-									if (num == 3)
+									if (digitCount == 3)
 									{
-										this.SetChannelCommand[5] = array[2];
-										this.SetChannelCommand[4] = array[1];
-										this.SetChannelCommand[3] = array[0];
+										this.SetChannelCommand[5] = channelDigits[2];
+										this.SetChannelCommand[4] = channelDigits[1];
+										this.SetChannelCommand[3] = channelDigits[0];
 									}
 								}
 								else
 								{
-									this.SetChannelCommand[5] = array[1];
-									this.SetChannelCommand[4] = array[0];
+									this.SetChannelCommand[5] = channelDigits[1];
+									this.SetChannelCommand[4] = channelDigits[0];
 								}
 							}
 							else
 							{
-								this.SetChannelCommand[5] = array[0];
+								this.SetChannelCommand[5] = channelDigits[0];
 							}
 							if (!this._IsLegacy)
 							{
@@ -841,7 +835,7 @@ namespace RC_API_dotNet
 							}
 							if (this.Write(ref this.SetChannelCommand))
 							{
-								this._Channel = Conversions.ToString(Strings.Chr((int)this.SetChannelCommand[3])) + Conversions.ToString(Strings.Chr((int)this.SetChannelCommand[4])) + Conversions.ToString(Strings.Chr((int)this.SetChannelCommand[5]));
+								this._Channel = Conversions.ToString(Strings.Chr(this.SetChannelCommand[3])) + Conversions.ToString(Strings.Chr(this.SetChannelCommand[4])) + Conversions.ToString(Strings.Chr(this.SetChannelCommand[5]));
 							}
 						}
 					}
@@ -867,15 +861,13 @@ namespace RC_API_dotNet
 			}
 			private bool Open()
 			{
-				bool result;
 				if (!this._IsOpen)
 				{
 					FTDIAccess.FT_Status = FTDIAccess.FT_OpenByIndex(this._Index, ref this._Handle);
 					if (FTDIAccess.FT_Status != 0)
 					{
 						Interaction.MsgBox("Failed to open device.", MsgBoxStyle.OkOnly, null);
-						result = false;
-						return result;
+						return false;
 					}
 					this._IsOpen = true;
 					FTDIAccess.FT_Status = FTDIAccess.FT_ResetDevice(this._Handle);
@@ -888,15 +880,14 @@ namespace RC_API_dotNet
 					else
 					{
 						this.Close();
-						result = false;
-						return result;
+						return false;
 					}
-					string text = "";
-					if (this.ReadUserArea(ref text) && text.Length > 5)
+					string buffer = "";
+					if (this.ReadUserArea(ref buffer) && buffer.Length > 5)
 					{
-						this._ReceiverId = text.Substring(0, 6);
+						this._ReceiverId = buffer.Substring(0, 6);
 					}
-					text = "n/a";
+					buffer = "n/a";
 					string type = this.Type;
 					if (Operators.CompareString(type, "RF", false) == 0)
 					{
@@ -910,16 +901,16 @@ namespace RC_API_dotNet
 									System.Threading.Thread.Sleep(50);
 									if (this.Write(ref this.RcvrCommandGetVersion))
 									{
-										if (!this.Read(ref text))
+										if (!this.Read(ref buffer))
 										{
 											FTDIAccess.FT_Status = FTDIAccess.FT_SetBaudRate(this._Handle, 57600);
 											System.Threading.Thread.Sleep(50);
-											if (this.Write(ref this.RcvrCommandGetVersion) && this.Read(ref text))
+											if (this.Write(ref this.RcvrCommandGetVersion) && this.Read(ref buffer))
 											{
-												int num = text.IndexOf("v");
-												if (num > -1 && num + 2 < text.Length)
+												int markerIndex = buffer.IndexOf("v");
+												if (markerIndex > -1 && markerIndex + 2 < buffer.Length)
 												{
-													this._Version = text.Substring(num + 1, 1) + "." + text.Substring(num + 2, 1);
+													this._Version = buffer.Substring(markerIndex + 1, 1) + "." + buffer.Substring(markerIndex + 2, 1);
 												}
 												else
 												{
@@ -930,10 +921,10 @@ namespace RC_API_dotNet
 										}
 										else
 										{
-											int num = text.IndexOf("z");
-											if (num > -1 && num + 3 < text.Length)
+											int markerIndex = buffer.IndexOf("z");
+											if (markerIndex > -1 && markerIndex + 3 < buffer.Length)
 											{
-												this._Version = text.Substring(num + 2, 1) + "." + text.Substring(num + 3, 1);
+												this._Version = buffer.Substring(markerIndex + 2, 1) + "." + buffer.Substring(markerIndex + 3, 1);
 											}
 											else
 											{
@@ -977,55 +968,45 @@ namespace RC_API_dotNet
 						}
 					}
 				}
-				result = true;
-				return result;
+				return true;
 			}
 			private bool SetCommandMode()
 			{
-				bool result;
 				if (!this._InCommandMode)
 				{
 					if (this.Write(ref this.RcvrCommandCommandMode))
 					{
 						this._InCommandMode = true;
-						result = true;
-						return result;
+						return true;
 					}
 					this._InCommandMode = false;
-					result = false;
-					return result;
+					return false;
 				}
 				else
 				{
-					result = default(bool);
-					return result;
+					return false;
 				}
 			}
 			private bool SetDataMode()
 			{
-				bool result;
 				if (this._InCommandMode)
 				{
 					if (this.Write(ref this.RcvrCommandDataMode))
 					{
 						this._InCommandMode = false;
-						result = true;
-						return result;
+						return true;
 					}
-					result = false;
-					return result;
+					return false;
 				}
 				else
 				{
-					result = default(bool);
-					return result;
+					return false;
 				}
 			}
 			private bool Write(ref byte[] Command)
 			{
 				checked
 				{
-					bool result;
 					int bytesWritten = 0;
 					if (this.Open())
 					{
@@ -1034,70 +1015,58 @@ namespace RC_API_dotNet
 						FTDIAccess.FT_Status = FTDIAccess.FT_Write_Bytes(this._Handle, ref Command[0], Command.Length, ref bytesWritten);
 						if (FTDIAccess.FT_Status == 0 & bytesWritten > 0)
 						{
-							result = true;
-							return result;
+							return true;
 						}
 					}
 					else
 					{
-						result = false;
-						return result;
+						return false;
 					}
-					result = default(bool);
-					return result;
+					return false;
 				}
 			}
 			private bool Read(ref string StringBuffer)
 			{
 				checked
 				{
-					bool result;
 					int bytesRead = 0;
 					if (this.Open())
 					{
-						byte[] array = new byte[257];
-						FTDIAccess.FT_Status = FTDIAccess.FT_Read_Bytes(this._Handle, ref array[0], array.Length, ref bytesRead);
+						byte[] readBuffer = new byte[257];
+						FTDIAccess.FT_Status = FTDIAccess.FT_Read_Bytes(this._Handle, ref readBuffer[0], readBuffer.Length, ref bytesRead);
 						if (FTDIAccess.FT_Status == 0)
 						{
 							if (bytesRead > 0)
 							{
-								StringBuffer = Encoding.UTF8.GetString(array, 0, bytesRead);
-								result = true;
-								return result;
+								StringBuffer = Encoding.UTF8.GetString(readBuffer, 0, bytesRead);
+								return true;
 							}
 							StringBuffer = "";
-							result = false;
-							return result;
+							return false;
 						}
 					}
 					else
 					{
 						StringBuffer = "";
-						result = false;
-						return result;
+						return false;
 					}
-					result = default(bool);
-					return result;
+					return false;
 				}
 			}
 			private bool ReadUserArea(ref string StringBuffer)
 			{
-				bool result;
 				int bytesRead = 0;
-				string text = Strings.Space(25);
-				FTDIAccess.FT_Status = FTDIAccess.FT_EE_UARead(this._Handle, ref text, 25, ref bytesRead);
+				string userArea = Strings.Space(25);
+				FTDIAccess.FT_Status = FTDIAccess.FT_EE_UARead(this._Handle, ref userArea, 25, ref bytesRead);
 				if (FTDIAccess.FT_Status == 0)
 				{
-					StringBuffer = Strings.Trim(text.Replace("\0", ""));
-					result = true;
-					return result;
+					StringBuffer = Strings.Trim(userArea.Replace("\0", ""));
+					return true;
 				}
-				result = false;
-				return result;
+				return false;
 			}
 			public bool Close()
 			{
-				bool result;
 				if (this._PollThread != null && this._PollThread.IsAlive)
 				{
 					this._PollThread.Abort();
@@ -1107,20 +1076,17 @@ namespace RC_API_dotNet
 					FTDIAccess.FT_Status = FTDIAccess.FT_Close(this._Handle);
 					if (FTDIAccess.FT_Status != 0)
 					{
-						result = false;
-						return result;
+						return false;
 					}
 					this._IsOpen = false;
 				}
-				result = true;
-				return result;
+				return true;
 			}
 			public bool StartPolling()
 			{
-				bool result = default(bool);
 				if (this._PollingOpen)
 				{
-					return result;
+					return false;
 				}
 				this._PollBuffer = "";
 				if (this._IsLegacy)
@@ -1130,7 +1096,7 @@ namespace RC_API_dotNet
 				else
 				{
 					this.SetCommandMode();
-					this.StartNewPollModeCommand[2] = 107;
+					this.StartNewPollModeCommand[2] = CommandKeyData;
 					this.Write(ref this.StartNewPollModeCommand);
 					this.SetDataMode();
 				}
@@ -1140,7 +1106,7 @@ namespace RC_API_dotNet
 				this._PollThread = new System.Threading.Thread(new ThreadStart(this.PollThread));
 				this._PollThread.IsBackground = true;
 				this._PollThread.Start();
-				return result;
+				return false;
 			}
 			private void PollThread()
 			{
@@ -1148,51 +1114,51 @@ namespace RC_API_dotNet
 				{
 					while (this._PollingOpen)
 					{
-						int num = FTDIAccess.FT_SetEventNotification(this._Handle, 1, this._EventHandles[0]);
-						num = FTDIAccess.WaitForMultipleObjects(2, ref this._EventHandles[0], 0, -1);
-						string text = "";
-						if (this.Read(ref text))
+						FTDIAccess.FT_SetEventNotification(this._Handle, 1, this._EventHandles[0]);
+						FTDIAccess.WaitForMultipleObjects(2, ref this._EventHandles[0], 0, -1);
+						string received = "";
+						if (this.Read(ref received))
 						{
 							if (Operators.CompareString(this._Type, "RF", false) == 0)
 							{
-								string[] array = Strings.Split(this._PollBuffer + text, "\u0003", -1, CompareMethod.Binary);
+								string[] messages = Strings.Split(this._PollBuffer + received, "\u0003", -1, CompareMethod.Binary);
 								int i = 0;
-								int num2 = array.Length - 1;
-								while (i <= num2)
+								int last = messages.Length - 1;
+								while (i <= last)
 								{
 									if (!this._IsLegacy)
 									{
-										if (array[i].Length == 10 && Operators.CompareString(array[i].Substring(1, 1), "k", false) == 0)
+										if (messages[i].Length == 10 && Operators.CompareString(messages[i].Substring(1, 1), "k", false) == 0)
 										{
 											Poll.Receiver.ResponseEventHandler responseEventHandler = this.ResponseEvent;
 											if (responseEventHandler != null)
 											{
-												responseEventHandler(this._ReceiverId, array[i].Substring(3, 6), array[i].Substring(9, 1));
+												responseEventHandler(this._ReceiverId, messages[i].Substring(3, 6), messages[i].Substring(9, 1));
 											}
 										}
 										else
 										{
-											if (i == array.Length - 1)
+											if (i == messages.Length - 1)
 											{
-												this._PollBuffer = array[i];
+												this._PollBuffer = messages[i];
 											}
 										}
 									}
 									else
 									{
-										if (array[i].Length == 9 && Operators.CompareString(array[i].Substring(1, 1), "d", false) == 0)
+										if (messages[i].Length == 9 && Operators.CompareString(messages[i].Substring(1, 1), "d", false) == 0)
 										{
 											Poll.Receiver.ResponseEventHandler responseEventHandler = this.ResponseEvent;
 											if (responseEventHandler != null)
 											{
-												responseEventHandler(this._ReceiverId, array[i].Substring(2, 6), array[i].Substring(8, 1));
+												responseEventHandler(this._ReceiverId, messages[i].Substring(2, 6), messages[i].Substring(8, 1));
 											}
 										}
 										else
 										{
-											if (i == array.Length - 1)
+											if (i == messages.Length - 1)
 											{
-												this._PollBuffer = array[i];
+												this._PollBuffer = messages[i];
 											}
 										}
 									}
@@ -1201,24 +1167,24 @@ namespace RC_API_dotNet
 							}
 							else
 							{
-								string[] array = Strings.Split(this._PollBuffer + text.Replace("!", ""), "\r\n", -1, CompareMethod.Binary);
+								string[] messages = Strings.Split(this._PollBuffer + received.Replace("!", ""), "\r\n", -1, CompareMethod.Binary);
 								int i = 0;
-								int num2 = array.Length - 1;
-								while (i <= num2)
+								int last = messages.Length - 1;
+								while (i <= last)
 								{
-									if (array[i].Length == 7)
+									if (messages[i].Length == 7)
 									{
 										Poll.Receiver.ResponseEventHandler responseEventHandler = this.ResponseEvent;
 										if (responseEventHandler != null)
 										{
-											responseEventHandler(this._ReceiverId, array[i].Substring(0, 6), array[i].Substring(6, 1));
+											responseEventHandler(this._ReceiverId, messages[i].Substring(0, 6), messages[i].Substring(6, 1));
 										}
 									}
 									else
 									{
-										if (i == array.Length - 1)
+										if (i == messages.Length - 1)
 										{
-											this._PollBuffer = array[i];
+											this._PollBuffer = messages[i];
 										}
 									}
 									i++;
@@ -1230,7 +1196,6 @@ namespace RC_API_dotNet
 			}
 			public bool EndPolling()
 			{
-				bool result = default(bool);
 				this._PollingOpen = false;
 				FTDIAccess.SetEvent(this._EventHandles[1]);
 				System.Threading.Thread.Sleep(100);
@@ -1242,12 +1207,12 @@ namespace RC_API_dotNet
 				{
 					this.SetCommandMode();
 					this.Write(ref this.RcvrCommandAllOff);
-					this.EndNewPollModeCommand[2] = 107;
+					this.EndNewPollModeCommand[2] = CommandKeyData;
 					this.Write(ref this.EndNewPollModeCommand);
 				}
 				FTDIAccess.FT_Purge(this._Handle, 2);
 				FTDIAccess.FT_Purge(this._Handle, 1);
-				return result;
+				return false;
 			}
 		}
 	}

@@ -27,26 +27,6 @@ namespace Microsoft.VisualBasic.CompilerServices
 
     public static class Conversions
     {
-        // CInt: Nothing is 0, True is -1, fractions round to even, strings are read as numbers;
-        // a value out of Integer's range throws OverflowException.
-        public static int ToInteger(object Value)
-        {
-            if (Value == null)
-                return 0;
-            if (Value is bool)
-                return (bool)Value ? -1 : 0;
-            if (Value is string)
-            {
-                double number;
-                if (!TryParseNumber((string)Value, out number))
-                    throw new InvalidCastException("Conversion from string \"" + Value + "\" to type 'Integer' is not valid.");
-                return Convert.ToInt32(number);
-            }
-            if (Value is char || !(Value is IConvertible) || !Versioned.IsNumeric(Value))
-                throw new InvalidCastException("Conversion from type '" + Value.GetType().Name + "' to type 'Integer' is not valid.");
-            return ((IConvertible)Value).ToInt32(CultureInfo.CurrentCulture);
-        }
-
         // CStr: Nothing stays Nothing, Boolean gives "True"/"False", numbers are written in the current culture.
         public static string ToString(object Value)
         {
