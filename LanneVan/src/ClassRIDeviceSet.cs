@@ -64,7 +64,7 @@ namespace LanneVan
             }
         }
 
-        public DataTable GetClassRIDeviceSetByClasslID(int classid)
+        public DataTable GetClassRIDeviceSetByClassID(int classid)
         {
             ClassRIDeviceSetWebService.ClassRIDeviceSet ws = new ClassRIDeviceSetWebService.ClassRIDeviceSet();
             ws.Url = ZENLETIXCredentials.SetWSURL(ws.Url);

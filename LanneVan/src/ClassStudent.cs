@@ -5,7 +5,7 @@ namespace LanneVan
 {
     public class ClassStudent
     {
-        public DataTable GetClassStudentByClasslID(int classid)
+        public DataTable GetClassStudentByClassID(int classid)
         {
             ClassStudentWebService.ClassStudent ws = new ClassStudentWebService.ClassStudent();
             ws.Url = ZENLETIXCredentials.SetWSURL(ws.Url);

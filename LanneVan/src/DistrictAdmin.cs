@@ -116,10 +116,10 @@ namespace LanneVan
         private void SetLocalVariables(DataSet ds)
         {
             mstrRecordCount = 0;
-            DataTable dt = (DataTable)ds.Tables["DistrictAdmin"];
+            DataTable dt = ds.Tables["DistrictAdmin"];
             if (dt.Rows.Count > 0)
             {
-                DataRow dr = (DataRow)dt.Rows[0];
+                DataRow dr = dt.Rows[0];
                 mstrID = Convert.ToInt32(dr["Id"]);
                 
                 if (System.DBNull.Value == dr["District_ID"])

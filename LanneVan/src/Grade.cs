@@ -48,7 +48,7 @@ namespace LanneVan
             myAuth.Password = ZENLETIXCredentials.Password;
             ws.AuthHeaderValue = myAuth;
             DataSet ds = ws.GetAllGrade();
-            DataTable dt = (DataTable)ds.Tables["Grade"];
+            DataTable dt = ds.Tables["Grade"];
 
             return dt;
         }
@@ -59,10 +59,10 @@ namespace LanneVan
         /// <param name="ds"></param>
         private void SetLocalVariables(DataSet ds)
         {
-            DataTable dt = (DataTable)ds.Tables["Grade"];
+            DataTable dt = ds.Tables["Grade"];
             if (dt.Rows.Count > 0)
             {
-                DataRow dr = (DataRow)dt.Rows[0];
+                DataRow dr = dt.Rows[0];
                 mstrNumber = Convert.ToInt16(dr["number"]);
                 mstrDescription = Convert.ToString(dr["description"]);
             }

@@ -89,7 +89,7 @@ namespace LanneVan
             myAuth.Password = ZENLETIXCredentials.Password;
             ws.AuthHeaderValue = myAuth;
             DataSet ds = ws.GetAllQuestion();
-            DataTable dt = (DataTable)ds.Tables["Question"];
+            DataTable dt = ds.Tables["Question"];
             
             return dt;
         }
@@ -100,10 +100,10 @@ namespace LanneVan
         /// <param name="ds"></param>
         private void SetLocalVariables(DataSet ds)
         {
-            DataTable dt = (DataTable)ds.Tables["Question"];
+            DataTable dt = ds.Tables["Question"];
             if (dt.Rows.Count > 0)
             {
-                DataRow dr = (DataRow)dt.Rows[0];
+                DataRow dr = dt.Rows[0];
                 if (System.DBNull.Value == dr["Id"])
                     mstrID = 0;
                 else

@@ -75,7 +75,7 @@ namespace LanneVan
         {
             if (LocalCache.CacheAvailable)
             {
-                DataRow[] dr = LocalCache.RIDeviceTable.Select("DeviceID = '" + deviceid.ToString().Trim().Replace("'", "''") + "'");
+                DataRow[] dr = LocalCache.RIDeviceTable.Select("DeviceID = '" + deviceid.Trim().Replace("'", "''") + "'");
                 DataTable dt = LocalCache.RIDeviceTable.Clone();
                 if (dr.Length == 0) { mstrRecordCount = 0; return; } 
                 dt.ImportRow(dr[0]);

@@ -47,19 +47,19 @@ namespace LanneVan
 
 		static public bool IsLocal()
 		{
-			string result = "";
-			bool flag = false;
+			string localOnline = "";
+			bool isLocal = false;
 			try
 			{
-				result = System.Environment.GetEnvironmentVariable("LOCAL_ONLINE");
+				localOnline = System.Environment.GetEnvironmentVariable("LOCAL_ONLINE");
 			}
 			catch
 			{
-				result = "ONLINE";
+				localOnline = "ONLINE";
 			}
-			if (result == "LOCAL")
-				flag = true;
-			return flag;
+			if (localOnline == "LOCAL")
+				isLocal = true;
+			return isLocal;
 		}
 
 		static public void SetEnvironment(string LocalOnline)

@@ -382,7 +382,7 @@ namespace ZENLETIXWebServices
             data.AcceptChanges();
         }
 
-        /// <summary>A new row with the next free ID and every other column set to its type's empty value.</summary>
+        /// <summary>A new row with the next free ID, each date column set to now (1 Jan 1900 for an Archived column) and every other column to its type's empty value.</summary>
         DataRow NewRow(string table)
         {
             DataTable t = T(table);

@@ -84,7 +84,7 @@ namespace ZENLETIX.Tests
             DataTable classes = cls.GetClassByTeacherID(1);
             Assert.Equal(new[] { "Math Grade: 4", "Reading Grade: 4" }, classes.Rows.Cast<DataRow>().Select(r => (string)r["Display_Member"]));
             Assert.Equal("Math Grade: 6 SelleRia Class ID: 40012", cls.GetClassByTeacherID(2).Rows[0]["Display_Member"]);   // above a short
-            Assert.Equal(new[] { 9, 10, 11, 12, 13 }, Ids(new ClassStudent().GetClassStudentByClasslID(3), "Student_ID"));
+            Assert.Equal(new[] { 9, 10, 11, 12, 13 }, Ids(new ClassStudent().GetClassStudentByClassID(3), "Student_ID"));
 
             StudentRIDevice given = new StudentRIDevice();
             given.GetStudentRIDeviceByClassStudentID(2, 6);
@@ -108,7 +108,7 @@ namespace ZENLETIX.Tests
             ClassRIDeviceSet set = new ClassRIDeviceSet();
             set.GetClassRIDeviceSet(99);
             Assert.Equal(0, set.RecordCount);
-            Assert.Equal(0, set.GetClassRIDeviceSetByClasslID(1).Rows.Count);
+            Assert.Equal(0, set.GetClassRIDeviceSetByClassID(1).Rows.Count);
         }
 
         [Fact]

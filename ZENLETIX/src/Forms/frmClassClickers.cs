@@ -214,7 +214,7 @@ namespace SelleRia.ZENLETIX.Forms
             dt.Columns.Add("ClickerNumber");
             dt.Columns.Add("SerialNumber");
             ClassStudent thisClassStudent = new ClassStudent();
-            DataTable thisTable = thisClassStudent.GetClassStudentByClasslID(Convert.ToInt32(comboClass.SelectedValue));
+            DataTable thisTable = thisClassStudent.GetClassStudentByClassID(Convert.ToInt32(comboClass.SelectedValue));
             foreach (DataRow dr in thisTable.Rows)
             {
                 Student thisStudent = new Student();
