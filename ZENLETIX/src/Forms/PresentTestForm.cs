@@ -13,7 +13,7 @@ using LanneVan;
 namespace SelleRia.ZENLETIX.Forms
 {
 	/// <summary>
-	/// Summary description for frmPresentTest.
+	/// Presents a test's questions one at a time and collects the clickers' answers.
 	/// </summary>
 	public partial class PresentTestForm : Form
 	{
@@ -47,7 +47,7 @@ namespace SelleRia.ZENLETIX.Forms
 		private static string[] ResponsesArray;
 		private short QZAIndex = 0;
 
-		private static int thisQuestionNumber;
+		private static int thisTestQuestionID;
 		#endregion
 
 		#region Time Control Variables
@@ -166,7 +166,7 @@ namespace SelleRia.ZENLETIX.Forms
 
 			bool first = true;
 			short n = 0;
-			int thisStudentTestID = 0;
+			int lastStudentID = 0;
 			int newStudentTestID = 0;
 			short qNumberForStudent = 1;
 
@@ -182,11 +182,11 @@ namespace SelleRia.ZENLETIX.Forms
 					newTestRow["TestDetailID"] = td.ID;
 					newTestRow["TestID"] = testID;
 					newTestRow["StudentID"] = pRow["StudentID"];
-					if (Convert.ToInt32(pRow["StudentID"]) != thisStudentTestID)
+					if (Convert.ToInt32(pRow["StudentID"]) != lastStudentID)
 					{
 						newStudentTestID =
 							studentTest.PostOneStudentTestVersions(testID, Convert.ToInt32(pRow["StudentID"]), MainForm.TestVersion);
-						thisStudentTestID = Convert.ToInt32(pRow["StudentID"]);
+						lastStudentID = Convert.ToInt32(pRow["StudentID"]);
 					}
 
 					newTestRow["StudentTestID"] = newStudentTestID;
@@ -259,7 +259,7 @@ namespace SelleRia.ZENLETIX.Forms
 		}
 		#endregion ProcessTest()
 
-		#region SetupMasterTable()
+		#region SetupMasterTestDT()
 		private void SetupMasterTestDT()
 		{
 			MasterTestDT = new DataTable();
@@ -314,7 +314,7 @@ namespace SelleRia.ZENLETIX.Forms
 		}
 		#endregion GetParticipantsFromXML()
 
-		private static bool FirstQuestionShown = true;
+		private static bool NoQuestionShownYet = true;
 		private static bool ShowingMonitor = true;
 
 		#region PresentNextQuestion()
@@ -325,7 +325,7 @@ namespace SelleRia.ZENLETIX.Forms
 		{
 			if (ResponseDT.Rows.Count == 0)
 			{
-				if (FirstQuestionShown == false)
+				if (NoQuestionShownYet == false)
 				{
 					DialogResult dr = MessageBox.Show(Form.ActiveForm, "No Responses to the Current Question. Are You Sure ?", this.Text, MessageBoxButtons.YesNo);
 					if (dr == DialogResult.No)
@@ -340,35 +340,35 @@ namespace SelleRia.ZENLETIX.Forms
 				pnlMonitor.Visible = false;
 				btnShowMonitor.Enabled = false;
 			}
-			if (FirstQuestionShown) TimerLit_tssl.Text = "Elapsed:";
+			if (NoQuestionShownYet) TimerLit_tssl.Text = "Elapsed:";
 			else TimerLit_tssl.Text = "Elapsed:";
 
-			if (FirstQuestionShown)
+			if (NoQuestionShownYet)
 			{
-				FirstQuestionShown = false;
+				NoQuestionShownYet = false;
 			}
 			else
 			{
 				PostQuestionResults();
 			}
 
-			thisQuestionNumber = Convert.ToInt32(QuestionsArray[QuestionToShow - 1]);
+			thisTestQuestionID = Convert.ToInt32(QuestionsArray[QuestionToShow - 1]);
 
 			QZAIndex = Convert.ToInt16(QuestionToShow - 1);
 
-			string html;
+			string url;
 
 			if (Globals.SourceServer != string.Empty)
 			{
-				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?source=ccss&testquestionid=" + thisQuestionNumber;
+				url = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?source=ccss&testquestionid=" + thisTestQuestionID;
 			}
 			else
 			{
-				html = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + thisQuestionNumber; ;
+				url = ZENLETIXCredentials.WebSitePath + "ZENLETIXTestDisplay.aspx?testquestionid=" + thisTestQuestionID; ;
 			}
 
 			// the user name and password go in the request body, never in the page address
-			WBPresentQuestion.Navigate(html, null, System.Text.Encoding.UTF8.GetBytes("username=" + Uri.EscapeDataString(ZENLETIXCredentials.Username) + "&password=" + Uri.EscapeDataString(ZENLETIXCredentials.Password)), "Content-Type: application/x-www-form-urlencoded\r\n");
+			WBPresentQuestion.Navigate(url, null, System.Text.Encoding.UTF8.GetBytes("username=" + Uri.EscapeDataString(ZENLETIXCredentials.Username) + "&password=" + Uri.EscapeDataString(ZENLETIXCredentials.Password)), "Content-Type: application/x-www-form-urlencoded\r\n");
 
 			QuestionToShow++;
 			currentQuestion++;
@@ -463,7 +463,7 @@ namespace SelleRia.ZENLETIX.Forms
 			timer1.Stop();
 
 			TestQuestion tq = new TestQuestion();
-			tq.GetTestQuestion(thisQuestionNumber);
+			tq.GetTestQuestion(thisTestQuestionID);
 
 			thisQuestionID = tq.QuestionID;
 
@@ -684,7 +684,7 @@ namespace SelleRia.ZENLETIX.Forms
 		{
 			BindingSource bs = new BindingSource();
 			bool found = false;
-			short intValue;
+			short clickerNumber;
 			//Get MonitorTable
 			DataTable monitorDT = new DataTable();
 			monitorDT.TableName = "MonitorTable";
@@ -707,8 +707,8 @@ namespace SelleRia.ZENLETIX.Forms
 				if (!found)
 				{
 					newMRow = monitorDT.NewRow();
-					intValue = Convert.ToInt16(prdt["Number"]);
-					newMRow["Number"] = intValue.ToString("##0");
+					clickerNumber = Convert.ToInt16(prdt["Number"]);
+					newMRow["Number"] = clickerNumber.ToString("##0");
 					monitorDT.Rows.Add(newMRow);
 
 				}
@@ -765,7 +765,7 @@ namespace SelleRia.ZENLETIX.Forms
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			if (FirstQuestionShown == false)
+			if (NoQuestionShownYet == false)
 			{
 				if (btnCancel.Text == "Cancel")
 				{
@@ -955,16 +955,16 @@ namespace SelleRia.ZENLETIX.Forms
 		private void ResetQuestionWindow()
 		{
 			zoom = 163.84;
-			short temp = 0;
+			short zoomFactor = 0;
 			try
 			{
-				temp = Convert.ToInt16(QuestionsZoomArray[QZAIndex]);
+				zoomFactor = Convert.ToInt16(QuestionsZoomArray[QZAIndex]);
 			}
 			catch (Exception ee)
 			{
 				MessageBox.Show(ee.Message);
 			}
-			short thisZoom = temp;
+			short thisZoom = zoomFactor;
 			zoom = 163.84;
 			short thisIndex = 0;
 
@@ -1072,14 +1072,13 @@ namespace SelleRia.ZENLETIX.Forms
 			DataTable dt = new DataTable();
 			dt.Columns.Add("ClickerID");
 			dt.Columns.Add("Answer");
-			DataRow cRow, nRow;
+			DataRow nRow;
 
 			DataTable pt = MainForm.ParticipantsDS.Tables[0];
 			foreach (DataRow tcRow in pt.Rows)
 			{
-				cRow = tcRow;
 				nRow = dt.NewRow();
-				nRow["ClickerID"] = cRow["ClickerDeviceID"];
+				nRow["ClickerID"] = tcRow["ClickerDeviceID"];
 				nRow["Answer"] = "N";
 				dt.Rows.Add(nRow);
 			}
@@ -1088,8 +1087,7 @@ namespace SelleRia.ZENLETIX.Forms
 			string actualAnswer;
 			foreach (DataRow tcRow in dt.Rows)
 			{
-				cRow = tcRow;
-				actualAnswer = GetClickerResponse(Convert.ToString(cRow["ClickerID"]));
+				actualAnswer = GetClickerResponse(Convert.ToString(tcRow["ClickerID"]));
 				dt.Rows[i]["Answer"] = actualAnswer;
 				i++;
 			}
@@ -1101,8 +1099,7 @@ namespace SelleRia.ZENLETIX.Forms
 			foreach (DataRow tcRow in dt.Rows)
 			{
 				found = false;
-				cRow = tcRow;
-				switch (Convert.ToString(cRow["Answer"]))
+				switch (Convert.ToString(tcRow["Answer"]))
 				{
 					case "A":
 						A++;
@@ -1126,11 +1123,11 @@ namespace SelleRia.ZENLETIX.Forms
 			float cp = 0;
 			float dp = 0;
 			float np = 0;
-			if (A > 0) ap = Convert.ToSingle(100 * Convert.ToSingle(A / Convert.ToSingle(dt.Rows.Count)));
-			if (B > 0) bp = Convert.ToSingle(100 * Convert.ToSingle(B / Convert.ToSingle(dt.Rows.Count)));
-			if (C > 0) cp = Convert.ToSingle(100 * Convert.ToSingle(C / Convert.ToSingle(dt.Rows.Count)));
-			if (D > 0) dp = Convert.ToSingle(100 * Convert.ToSingle(D / Convert.ToSingle(dt.Rows.Count)));
-			if (N > 0) np = Convert.ToSingle(100 * Convert.ToSingle(N / Convert.ToSingle(dt.Rows.Count)));
+			if (A > 0) ap = 100 * (A / Convert.ToSingle(dt.Rows.Count));
+			if (B > 0) bp = 100 * (B / Convert.ToSingle(dt.Rows.Count));
+			if (C > 0) cp = 100 * (C / Convert.ToSingle(dt.Rows.Count));
+			if (D > 0) dp = 100 * (D / Convert.ToSingle(dt.Rows.Count));
+			if (N > 0) np = 100 * (N / Convert.ToSingle(dt.Rows.Count));
 
 			BarChartForm bcf = new BarChartForm(new float[] { ap, bp, cp, dp, np });
 			bcf.Width = 350;
@@ -1149,7 +1146,7 @@ namespace SelleRia.ZENLETIX.Forms
 		#region  GetClickerResponse()
 		protected string GetClickerResponse(string clickerid)
 		{
-			string tval = "N";
+			string answerLetter = "N";
 
 			foreach (DataRow tcRow in ResponseDT.Rows)
 			{
@@ -1158,23 +1155,23 @@ namespace SelleRia.ZENLETIX.Forms
 					switch (Convert.ToString(tcRow["Response"]))
 					{
 						case "1":
-							tval = "A";
+							answerLetter = "A";
 							break;
 						case "2":
-							tval = "B";
+							answerLetter = "B";
 							break;
 						case "3":
-							tval = "C";
+							answerLetter = "C";
 							break;
 						case "4":
-							tval = "D";
+							answerLetter = "D";
 							break;
 					}
 
 				}
 			}
 
-			return tval;
+			return answerLetter;
 		}
 		#endregion
 
@@ -1183,7 +1180,7 @@ namespace SelleRia.ZENLETIX.Forms
 		{
 			currentResponses = 0;
 			totalResponses = 0;
-			FirstQuestionShown = true;
+			NoQuestionShownYet = true;
 		}
 		#endregion InitializeVariables()
 		#region Private Event Raiser Methods

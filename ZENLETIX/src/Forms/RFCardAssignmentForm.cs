@@ -167,7 +167,7 @@ namespace SelleRia.ZENLETIX.Forms
         }
 
         /// <summary>
-        /// When FrmCardAssignment().ShowDialog is issued, be sure to call
+        /// When the form is shown, be sure to call
         /// the ProcessAssignments method to populate the AssignedClickers.
         /// </summary>
         public RFCardAssignmentForm()
@@ -205,7 +205,7 @@ namespace SelleRia.ZENLETIX.Forms
             DataRow _dr;
             DataTable dt = new DataTable();
             dt.TableName = "StudentClickers";
-            DataSet dotNetObjects = new DataSet();
+            DataSet studentClickersDS = new DataSet();
 
             dt.Columns.Add("ID");
             dt.Columns.Add("FirstName");
@@ -231,9 +231,9 @@ namespace SelleRia.ZENLETIX.Forms
                 dt.Rows.Add(_dr);
             }
             
-            dotNetObjects.Tables.Add(dt);
+            studentClickersDS.Tables.Add(dt);
 
-            bsClickers.DataSource = dotNetObjects;
+            bsClickers.DataSource = studentClickersDS;
             bsClickers.DataMember = "StudentClickers";
             bsClickers.Sort = "LastName";
             dgvClickerAssignments.DataSource = bsClickers;
@@ -422,7 +422,7 @@ namespace SelleRia.ZENLETIX.Forms
         
         private void WriteDataSetToXML()
         {
-            DataSet dotNetObjects = new DataSet();
+            DataSet assignmentsDS = new DataSet();
             DataTable dt = new DataTable();
 
             dt.TableName = "XMLAssignments";
@@ -463,11 +463,11 @@ namespace SelleRia.ZENLETIX.Forms
                 return;
             }
 
-            dotNetObjects.Tables.Add(dt);
+            assignmentsDS.Tables.Add(dt);
 
             StreamWriter sw = new StreamWriter(MainForm.XMLFilesPath + "ClickerAssignments.xsd");
 
-            dotNetObjects.WriteXml(sw);
+            assignmentsDS.WriteXml(sw);
             sw.Close();
 
             StoreClassXML(dt);
@@ -478,19 +478,15 @@ namespace SelleRia.ZENLETIX.Forms
         private void PostAssignmentsFromXML()
         {
             MainForm.ParticipantsDS = new DataSet();
-            DataTable dt;
-
-            foreach (DataTable dotNetObjects in MainForm.ParticipantsDS.Tables)
+            foreach (DataTable dt in MainForm.ParticipantsDS.Tables)
             {
-                dt = (DataTable)dotNetObjects;
                 dt.BeginLoadData();
             }
 
             MainForm.ParticipantsDS.ReadXml(MainForm.XMLFilesPath + "ClickerAssignments.xsd");
 
-            foreach (DataTable dotNetObjects in MainForm.ParticipantsDS.Tables)
+            foreach (DataTable dt in MainForm.ParticipantsDS.Tables)
             {
-                dt = (DataTable)dotNetObjects;
                 dt.EndLoadData();
             }
 
