@@ -19,8 +19,7 @@ namespace SelleRia.ZENLETIX
 		{
 			get
 			{
-				bool flag = ZENLETIXGlobal.@global == null;
-				if (flag)
+				if (ZENLETIXGlobal.@global == null)
 				{
 					ZENLETIXGlobal.@global = new ZENLETIXGlobal();
 					ZENLETIXGlobal.@global.Init();
@@ -45,8 +44,7 @@ namespace SelleRia.ZENLETIX
 		{
 			get
 			{
-				bool flag = this.teacher == null;
-				if (flag)
+				if (this.teacher == null)
 				{
 					this.teacher = new Teacher();
 					this.teacher.GetTeacherByLoginUserID(this.CurrentUserID);
@@ -75,8 +73,7 @@ namespace SelleRia.ZENLETIX
 		{
 			get
 			{
-				bool flag = this.school == null;
-				if (flag)
+				if (this.school == null)
 				{
 					this.school = new School();
 					this.school.GetSchool(ZENLETIXGlobal.Instance.SchoolID);
@@ -105,8 +102,7 @@ namespace SelleRia.ZENLETIX
 		{
 			get
 			{
-				bool flag = this.district == null;
-				if (flag)
+				if (this.district == null)
 				{
 					this.district = new District();
 					this.district.GetDistrict(this.DistrictID);
@@ -135,8 +131,7 @@ namespace SelleRia.ZENLETIX
 		{
 			get
 			{
-				bool flag = this.loginUser == null;
-				if (flag)
+				if (this.loginUser == null)
 				{
 					this.loginUser = new LoginUser();
 					this.loginUser.GetLoginUser(this.CurrentUserID);
@@ -207,14 +202,13 @@ namespace SelleRia.ZENLETIX
 			this.splashScreen.Update();
 			this.splashScreen.UpdateStatusText("Retrieving Application Settings ...");
 			this.splashScreen.Update();
-			ZENLETIXGlobal.Instance.RetreiveApplicationSettings();
+			ZENLETIXGlobal.Instance.RetrieveApplicationSettings();
 			this.splashScreen.UpdateStatusText("Looking for ResponseCard Receiver ...");
 			this.splashScreen.Update();
 			ZENLETIXGlobal.Instance.CheckResponseCardReceiver();
-			bool flag = !this.receiverOnline;
-			if (flag)
+			if (!this.receiverOnline)
 			{
-				DialogResult dialogResult = MessageBox.Show("Could not find a ResponseCard Receiver.  Please connect your receiver and restart the application.", "Oops!", MessageBoxButtons.OK);
+				MessageBox.Show("Could not find a ResponseCard Receiver.  Please connect your receiver and restart the application.", "Oops!", MessageBoxButtons.OK);
 			}
 			this.splashScreen.UpdateStatusText("Initialization Complete ...");
 			this.ShowLoginForm();
@@ -223,8 +217,7 @@ namespace SelleRia.ZENLETIX
 
 		public void LogOut()
 		{
-			bool flag = this.mainForm != null && this.mainForm.Visible;
-			if (flag)
+			if (this.mainForm != null && this.mainForm.Visible)
 			{
 				this.mainForm.FormClosing -= this.mainForm_FormClosing;
 				this.mainForm.Hide();
@@ -239,8 +232,7 @@ namespace SelleRia.ZENLETIX
 
 		private void ShowLoginForm()
 		{
-			bool flag = this.logInForm == null;
-			if (flag)
+			if (this.logInForm == null)
 			{
 				this.logInForm = new LogInForm();
 				this.logInForm.Cancel += this.logInForm_Cancel;
@@ -275,13 +267,13 @@ namespace SelleRia.ZENLETIX
 			ResponseCardReceiver.Destroy();
 		}
 
-		public void RetreiveApplicationSettings()
+		public void RetrieveApplicationSettings()
 		{
 			try
 			{
-				ZENLETIXWebServiceURL ccidatabaseName = new ZENLETIXWebServiceURL();
-				ccidatabaseName.GetWebServiceURL();
-				ZENLETIXCredentials.WebSitePath = ccidatabaseName.WebServiceURL;
+				ZENLETIXWebServiceURL webServiceURL = new ZENLETIXWebServiceURL();
+				webServiceURL.GetWebServiceURL();
+				ZENLETIXCredentials.WebSitePath = webServiceURL.WebServiceURL;
 			}
 			catch (Exception)
 			{

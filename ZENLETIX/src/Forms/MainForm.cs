@@ -18,7 +18,7 @@ namespace SelleRia.ZENLETIX.Forms
         private TestQuestionSetupForm TestQuestionSetup;
         private RefreshCacheForm UpdateLocalData;
         private TestReportForm TestReport;
-        private bool tmpLocalCache;
+        private bool cacheWasAvailable;
 
         public static int TestDetailID;
         public static int TestVersion;
@@ -44,7 +44,7 @@ namespace SelleRia.ZENLETIX.Forms
             KillXMLFiles();
         }
 
-        private void FrmMain_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             SetThisSize();
 
@@ -161,7 +161,7 @@ namespace SelleRia.ZENLETIX.Forms
             { MessageBox.Show("The ResponseCard Receiver is not connected.  Please connect the receiver and restart the application."); }
             else
             {
-                this.tmpLocalCache = LocalCache.CacheAvailable;
+                this.cacheWasAvailable = LocalCache.CacheAvailable;
                 LocalCache.CacheAvailable = false;
                 this.ClassClickers = new ClassClickerAssignmentForm();
                 this.ClassClickers.MdiParent = this;
@@ -182,7 +182,7 @@ namespace SelleRia.ZENLETIX.Forms
             this.menu.Enabled = true;
             this.ClassClickers.Hide();
             this.ClassClickers.Close();
-            LocalCache.CacheAvailable = this.tmpLocalCache;
+            LocalCache.CacheAvailable = this.cacheWasAvailable;
         }
 
         private void KillXMLFiles()
@@ -252,7 +252,7 @@ namespace SelleRia.ZENLETIX.Forms
             this.menu.Enabled = true;
        }
 
-        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             { if (this.TestSetup.IsDisposed == false) { this.TestSetup.Dispose(); } }

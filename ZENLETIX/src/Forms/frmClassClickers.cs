@@ -242,12 +242,11 @@ namespace SelleRia.ZENLETIX.Forms
                 }
             }
             dsClickers.Tables.Add(dt);
-            StudentRIDevice thisRes = new StudentRIDevice();
-            BindingSource bsCliskers = new BindingSource();
-            bsCliskers.DataSource = dsClickers;
-            bsCliskers.DataMember = "StudentClickerList";
-            bsCliskers.Sort = "Name";
-            dgvClassClickers.DataSource = bsCliskers;
+            BindingSource bsClickers = new BindingSource();
+            bsClickers.DataSource = dsClickers;
+            bsClickers.DataMember = "StudentClickerList";
+            bsClickers.Sort = "Name";
+            dgvClassClickers.DataSource = bsClickers;
             dgvClassClickers.Columns["ID"].Visible = false;
             dgvClassClickers.Columns["Name"].HeaderText = "Name";
             dgvClassClickers.Columns["Name"].Width = 300;
@@ -260,16 +259,16 @@ namespace SelleRia.ZENLETIX.Forms
             dgvClassClickers.Columns["ClickerNumber"].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dgvClassClickers.Columns["SerialNumber"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dgvClassClickers.Columns["SerialNumber"].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            DataGridViewButtonColumn btnClear = new DataGridViewButtonColumn();
-            btnClear.HeaderText = "";
-            btnClear.Text = "Clear";
-            btnClear.UseColumnTextForButtonValue = true;
-            btnClear.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            btnClear.FlatStyle = FlatStyle.Standard;
-            btnClear.CellTemplate.Style.BackColor = System.Drawing.Color.Honeydew;
-            btnClear.Name = "btnClearStudentClicker";
-            btnClear.DisplayIndex = 10;
-            dgvClassClickers.Columns.Add(btnClear);
+            DataGridViewButtonColumn clearColumn = new DataGridViewButtonColumn();
+            clearColumn.HeaderText = "";
+            clearColumn.Text = "Clear";
+            clearColumn.UseColumnTextForButtonValue = true;
+            clearColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            clearColumn.FlatStyle = FlatStyle.Standard;
+            clearColumn.CellTemplate.Style.BackColor = System.Drawing.Color.Honeydew;
+            clearColumn.Name = "btnClearStudentClicker";
+            clearColumn.DisplayIndex = 10;
+            dgvClassClickers.Columns.Add(clearColumn);
             SelectNextRow(0);
             SetComboBoxesOff();
             ResponseCardReceiver.Instance.StartPoll();
