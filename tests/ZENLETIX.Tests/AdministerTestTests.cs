@@ -18,7 +18,7 @@ using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
-    /// <summary>Job 3, Testing > Administer Test, through the forms as MainForm joins them; clicks come through ResponseCardReceiver.</summary>
+    /// <summary>Testing > Administer Test, through the forms as MainForm joins them; clicks come through ResponseCardReceiver.</summary>
     public class AdministerTestTests : IClassFixture<WebServicesFixture>, IDisposable
     {
         const string Ava = "1A2B3C", Ben = "1A2B3D", Cara = "1A2B3E", Dev = "1A2B3F";   // class 1's clickers (students 1-4)

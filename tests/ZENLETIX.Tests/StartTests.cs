@@ -11,7 +11,7 @@ using static ZENLETIX.Tests.FormsHelper;
 
 namespace ZENLETIX.Tests
 {
-    /// <summary>Job 1: start, sign in, main window, receiver status, log out.</summary>
+    /// <summary>Start, sign in, main window, receiver status, log out.</summary>
     public class StartTests : IClassFixture<WebServicesFixture>
     {
         public StartTests()

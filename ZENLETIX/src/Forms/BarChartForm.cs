@@ -20,7 +20,7 @@ namespace SelleRia.ZENLETIX.Forms
 			this.Controls.Add(button);
 		}
 
-		private void FrmBarChart_Paint(object sender, PaintEventArgs e)
+		private void BarChartForm_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics graphics = e.Graphics;
 			float[] chartValues = this.ChartValues;
@@ -35,8 +35,8 @@ namespace SelleRia.ZENLETIX.Forms
 			float yMin = -20f;
 			float xMax = 70f;
 			float yMax = 120f;
-			float scaleX = (float)(base.ClientSize.Width / (xMax - xMin));
-			float scaleY = (float)(base.ClientSize.Height / (yMax - yMin));
+			float scaleX = base.ClientSize.Width / (xMax - xMin);
+			float scaleY = base.ClientSize.Height / (yMax - yMin);
 			graphics.ScaleTransform(scaleX, -scaleY);
 			graphics.TranslateTransform(-xMin, -yMax);
 			graphics.Clear(Color.Cornsilk);
@@ -121,7 +121,7 @@ namespace SelleRia.ZENLETIX.Forms
 			grayPen.Dispose();
 		}
 
-		private void FrmBarChart_Resize(object sender, EventArgs e)
+		private void BarChartForm_Resize(object sender, EventArgs e)
 		{
 			base.Refresh();
 		}
@@ -149,8 +149,8 @@ namespace SelleRia.ZENLETIX.Forms
 			base.Name = "FrmBarChart";
 			base.StartPosition = FormStartPosition.Manual;
 			this.Text = "FrmBarChart";
-			this.Paint += this.FrmBarChart_Paint;
-			this.Resize += this.FrmBarChart_Resize;
+			this.Paint += this.BarChartForm_Paint;
+			this.Resize += this.BarChartForm_Resize;
 			base.ResumeLayout(false);
 		}
 

@@ -145,7 +145,7 @@ namespace SelleRia.ZENLETIX.Forms
 			this.btnFinished.TabIndex = 10;
 			this.btnFinished.Text = "Score";
 			this.btnFinished.UseVisualStyleBackColor = true;
-			this.btnFinished.Click += new System.EventHandler(this.btnFinished_Click_1);
+			this.btnFinished.Click += new System.EventHandler(this.btnFinished_Click);
 			// 
 			// btnResults
 			// 
@@ -369,7 +369,7 @@ namespace SelleRia.ZENLETIX.Forms
 			this.Name = "PresentTestForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultBounds;
 			this.Text = "ZENLETIX Test Presentation";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPresentTest_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PresentTestForm_FormClosing);
 			this.pnlMonitor.ResumeLayout(false);
 			this.pnlMonitor.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dgvMonitor)).EndInit();

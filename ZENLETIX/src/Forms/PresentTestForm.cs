@@ -896,7 +896,7 @@ namespace SelleRia.ZENLETIX.Forms
 		#endregion
 
 		#region btnFinished_Click
-		private void btnFinished_Click_1(object sender, EventArgs e)
+		private void btnFinished_Click(object sender, EventArgs e)
 		{
 			TimerLit_tssl.Visible = false;
 			isTestFinished = true;
@@ -1058,8 +1058,8 @@ namespace SelleRia.ZENLETIX.Forms
 		}
 		#endregion
 
-		#region FrmPresentTest_FormClosing
-		private void FrmPresentTest_FormClosing(object sender, FormClosingEventArgs e)
+		#region PresentTestForm_FormClosing
+		private void PresentTestForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			keepControl = false;
 			timer1.Dispose();

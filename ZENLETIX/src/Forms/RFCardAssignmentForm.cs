@@ -158,9 +158,9 @@ namespace SelleRia.ZENLETIX.Forms
 	        this.Name = "RFCardAssignmentForm";
 	        this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 	        this.Text = "Take Student Attendance";
-	        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmClickerAssignment_FormClosing);
+	        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RFCardAssignmentForm_FormClosing);
 	        this.Load += new System.EventHandler(this.RFCardAssignmentForm_Load);
-	        this.Leave += new System.EventHandler(this.FrmClickerAssignment_Leave);
+	        this.Leave += new System.EventHandler(this.RFCardAssignmentForm_Leave);
 	        ((System.ComponentModel.ISupportInitialize)(this.dgvClickerAssignments)).EndInit();
 	        this.ResumeLayout(false);
 
@@ -359,7 +359,7 @@ namespace SelleRia.ZENLETIX.Forms
 
         }
 
-        private void FrmClickerAssignment_Leave(object sender, EventArgs e)
+        private void RFCardAssignmentForm_Leave(object sender, EventArgs e)
         {
             this.Focus();
         }
@@ -573,7 +573,7 @@ namespace SelleRia.ZENLETIX.Forms
             if (SearchAssignedClickers(DeviceId)) SetClickerAssignment(DeviceId);
         }
         
-        private void FrmClickerAssignment_FormClosing(object sender, FormClosingEventArgs e)
+        private void RFCardAssignmentForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             base.Dispose();
         }

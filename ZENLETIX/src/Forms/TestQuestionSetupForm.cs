@@ -144,7 +144,7 @@ namespace SelleRia.ZENLETIX.Forms
         private void ApplyZoom()
         {
             if (wbQuestion.Document == null || wbQuestion.Document.Body == null) return;
-            double pct = 163.84 * Math.Pow(zoom > 0 ? 1.28 : 0.78, Math.Abs(zoom));
+            double pct = 163.84 * Math.Pow(zoom > 0 ? PresentTestForm.ZOOM_IN : PresentTestForm.ZOOM_OUT, Math.Abs(zoom));
             wbQuestion.Document.Body.Style = "zoom:" + pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%";
         }
 

@@ -74,7 +74,7 @@ namespace SelleRia.ZENLETIX.Forms
             this.Name = "FrmTestResults";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Test Results";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmTestResults_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TestResultsForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dgvTestResults)).EndInit();
             this.ResumeLayout(false);
 

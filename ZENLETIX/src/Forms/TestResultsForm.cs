@@ -68,7 +68,7 @@ namespace SelleRia.ZENLETIX.Forms
                             NewResultRow["Percent"] = "0";
                         else
                         {
-                            percentageCorrect = Convert.ToSingle(Convert.ToSingle(totalCorrect) / Convert.ToSingle (TotalQuestions));
+                            percentageCorrect = Convert.ToSingle(totalCorrect) / Convert.ToSingle (TotalQuestions);
                             percentageCorrect = Convert.ToSingle(percentageCorrect * 100d);
                             NewResultRow["Percent"] = percentageCorrect.ToString ("##0.0");
                         }
@@ -108,7 +108,7 @@ namespace SelleRia.ZENLETIX.Forms
                 NewResultRow["Percent"] = "0";
             else
             {
-                percentageCorrect = Convert.ToSingle(Convert.ToSingle(totalCorrect) / Convert.ToSingle (TotalQuestions));
+                percentageCorrect = Convert.ToSingle(totalCorrect) / Convert.ToSingle (TotalQuestions);
                 percentageCorrect = Convert.ToSingle(percentageCorrect * 100d);
                 NewResultRow["Percent"] = percentageCorrect.ToString ("##0.0");
             }
@@ -197,7 +197,7 @@ namespace SelleRia.ZENLETIX.Forms
             keepControl = false;
         }
 
-        private void FrmTestResults_FormClosing(object sender, FormClosingEventArgs e)
+        private void TestResultsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             keepControl = false;
             Dispose();
